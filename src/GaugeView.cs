@@ -3,6 +3,7 @@ using System.Drawing.Drawing2D;
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 public sealed partial class GaugeView : GraphSettings
 {
@@ -11,6 +12,12 @@ public sealed partial class GaugeView : GraphSettings
 	GaugeView.GraphDisplay display;
 
 	public float Threshold;
+
+	int columnHeight = 4;
+
+	int columnCount = 4;
+
+	Rectangle columnArea = new Rectangle(0, 0, 250, 114);
 
 	#endregion
 
@@ -32,5 +39,65 @@ public sealed partial class GaugeView : GraphSettings
 		// ki() runs after the setters here but before them in AudioPlayer; moving it may change
 		// which values remain.
 		ki();
+	}
+
+	private sealed class GraphDisplay
+	{
+	}
+
+	public int kh()
+	{
+		return columnHeight;
+	}
+
+	public void bo(int value)
+	{
+		columnHeight = value;
+	}
+
+	public int kj()
+	{
+		return columnCount;
+	}
+
+	public void bp(int value)
+	{
+		columnCount = value;
+	}
+
+	/// <summary>
+	/// Draws the needle, then a row of columns along the panel's bottom edge, filled up to the
+	/// level's share of the scale.
+	/// </summary>
+	public override void bn(Graphics g)
+	{
+		base.bn(g);
+		if (columnCount == 0)
+			return;
+		int width = columnArea.Width / columnCount;
+		int filled = (int)System.Math.Round(LevelShare() * columnCount);
+		using (SolidBrush brush = new SolidBrush(colorFon))
+		{
+			for (int index = 0; index < filled; index++)
+			{
+				g.FillRectangle(brush, columnArea.X + index * width, columnArea.Bottom - columnHeight, width - 1, columnHeight);
+			}
+		}
+	}
+
+	public void dt()
+	{
+		string value = RegistryStore.ReadRegistryString(Registry.CurrentUser, owner.registryRoot, "ColumnHeight");
+		if (value != string.Empty)
+			columnHeight = int.Parse(value);
+		value = RegistryStore.ReadRegistryString(Registry.CurrentUser, owner.registryRoot, "ColumnCount");
+		if (value != string.Empty)
+			columnCount = int.Parse(value);
+	}
+
+	public void lf()
+	{
+		RegistryStore.WriteRegistryValue(Registry.CurrentUser, owner.registryRoot, "ColumnHeight", columnHeight.ToString());
+		RegistryStore.WriteRegistryValue(Registry.CurrentUser, owner.registryRoot, "ColumnCount", columnCount.ToString());
 	}
 }

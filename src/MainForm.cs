@@ -464,7 +464,7 @@ public sealed class MainForm : Form
             refreshTimer.Stop ();
         }
 
-        if (ConnectMeter () && !connection.dh)
+        if (ConnectMeter () && !connection.IsConnected)
             settingsButton.Enabled = true;
 
         // With no open connection, power and mute are disabled.
@@ -594,43 +594,43 @@ public sealed class MainForm : Form
         RegistryKey st = Registry.CurrentUser;
         string ST = registryRoot;
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672790));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672790));
         if (strReg == string.Empty)
             SetSkin (enSkinActive.Classic);
         else
             SetSkin ((enSkinActive) Enum.Parse (typeof (enSkinActive), strReg));
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672997));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672997));
         if (strReg == string.Empty)
             SetPosX (mxPosX);
         else
             SetPosX (Int32.Parse (strReg));
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196673010));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196673010));
         if (strReg == string.Empty)
             SetPosY (myPosY);
         else
             SetPosY (Int32.Parse (strReg));
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672975));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672975));
         if (strReg == string.Empty)
             SetStateCounter (siXLoc);
         else
             SetStateCounter (Int32.Parse (strReg));
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672987));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672987));
         if (strReg == string.Empty)
             SetStateLevel (siYLoc);
         else
             SetStateLevel (Int32.Parse (strReg));
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672951));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672951));
         if (strReg == string.Empty)
             SetTitleText (logger32PORT);
         else
             SetTitleText (strReg);
 
-        strReg = RegistryStore.dv (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672904));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672904));
         if (strReg == string.Empty)
             SetUnitText (logger32IP);
         else
@@ -646,13 +646,13 @@ public sealed class MainForm : Form
     {
         RegistryKey Reg = Registry.CurrentUser;
         string ST = registryRoot;
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672790), GetSkin ().ToString ());
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672997), GetPosX ().ToString ());
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196673010), GetPosY ().ToString ());
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672975), GetStateCounter ().ToString ());
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672987), GetStateLevel ().ToString ());
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672951), GetTitleText ());
-        RegistryStore.dv (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672904), GetUnitText ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672790), GetSkin ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672997), GetPosX ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196673010), GetPosY ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672975), GetStateCounter ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672987), GetStateLevel ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672951), GetTitleText ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672904), GetUnitText ());
     }
 
     /// <summary>

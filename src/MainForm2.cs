@@ -64,6 +64,14 @@ public sealed class MainForm2 : Form
 	private delegate void LogHandler(string message);
 	private delegate void RefreshHandler();
 
+	private enum TrackSlot
+	{
+		First,
+		Second,
+		Third,
+		Fourth,
+	}
+
 	#region Constructors
 	public MainForm2(MainForm owner)
     {

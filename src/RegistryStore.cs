@@ -170,3 +170,9 @@ public sealed partial class RegistryStore
 
 	#endregion
 }
+
+public enum RegistryStatus
+{
+	Ok,
+	NotFound,
+}

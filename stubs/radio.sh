@@ -7,7 +7,7 @@
 # Usage: radio.sh LINK [LEVEL ...]
 if [ "$1" = --answer ]; then
 	shift
-	levels=("$@")
+	levels=($*)
 	if [ ${#levels[@]} -eq 0 ]; then
 		exec cat > /dev/null
 	fi

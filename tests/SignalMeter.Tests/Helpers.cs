@@ -64,7 +64,10 @@ static class Meter
 
 	public static T Get<T>(object target, string field)
 	{
-		return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+		Type type = target.GetType();
+		while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null)
+			type = type.BaseType;
+		return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
 	}
 
 	public static object Call(object target, string method, params object[] args)

@@ -1,0 +1,72 @@
+using System.Windows.Forms;
+using Xunit;
+
+public class MeterConnectionTests
+{
+	static void Test(MeterConnection connection, string port)
+	{
+		connection.dk(port);
+		connection.dm(200);
+		connection.dn();
+		connection.dk(true);
+	}
+
+	[Fact]
+	public void TheLinkTestGivesConnectedTimeoutOrFailed()
+	{
+		Meter.Settings();
+		using (var answering = new Radio("77"))
+		using (var silent = new Radio())
+		using (var form = new MainForm())
+		{
+			MeterConnection connection = form.connection;
+			Test(connection, answering.Port);
+			Assert.Equal(MeterConnection.MeterConnectionState.Connected, connection.ku());
+			Assert.True(connection.IsConnected);
+			Assert.Equal(77f, form.gauge.bu());
+
+			connection.dl(true);
+			Assert.False(connection.le());
+			Assert.Equal(MeterConnection.MeterConnectionState.Disconnected, connection.ku());
+
+			Test(connection, silent.Port);
+			Assert.Equal(MeterConnection.MeterConnectionState.Timeout, connection.ku());
+			Assert.False(connection.IsConnected);
+			connection.dl(true);
+
+			Test(connection, "/dev/ttyUSB99");
+			Assert.Equal(MeterConnection.MeterConnectionState.Failed, connection.ku());
+			Assert.False(connection.le());
+		}
+	}
+
+	[Fact]
+	public void PowerPollsEveryTickAndStopPutsTheNeedlesAtRest()
+	{
+		using (var radio = new Radio("60", "140", "230"))
+		{
+			Meter.Settings(radio);
+			using (var form = new MainForm())
+			{
+				Meter.Click(form, "powerButton_Click");
+				Assert.False(Meter.Get<Button>(form, "settingsButton").Enabled);
+				Assert.Equal(MainForm.WorkState.Running, form.GetWorkState());
+				float last = form.gauge.bu();
+				for (int tick = 0; tick < 3; tick++)
+				{
+					Meter.Call(form, "refreshTimer_Tick", null, System.EventArgs.Empty);
+					Assert.Contains(form.gauge.bu(), new[] { 60f, 140f, 230f });
+					Assert.NotEqual(last, form.gauge.bu());
+					last = form.gauge.bu();
+				}
+				Assert.Equal(230f, form.audio.bu());
+
+				Meter.Click(form, "powerButton_Click");
+				Assert.True(Meter.Get<Button>(form, "settingsButton").Enabled);
+				Assert.Equal(0f, form.gauge.bu());
+				Assert.Equal(26f, form.audio.bu());
+				Meter.Click(form, "closeButton_Click");
+			}
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using System.Drawing;
+using System.IO.Ports;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+public class PersistenceTests
+{
+	[Fact]
+	public void CloseSavesAndEndsAndTheNextStartLoadsItAll()
+	{
+		using (var radio = new Radio("90"))
+		{
+			Meter.Settings(radio);
+			var form = new MainForm();
+			form.Show();
+			form.Location = new Point(120, 130);
+			form.SetTitleText("com7");
+			form.SetUnitText("db");
+			form.SetStateCounter(200);
+			form.SetStateLevel(210);
+			form.connection.dl(9600);
+			form.connection.dk(7);
+			form.connection.dk(Parity.Odd);
+			form.connection.dk(StopBits.Two);
+			form.connection.dm(100);
+			form.gauge.bo(12);
+			form.gauge.bp(30);
+			Meter.Click(form, "closeButton_Click");
+			Assert.True(form.IsDisposed);
+
+			using (var next = new MainForm())
+			{
+				Assert.Equal(new Point(120, 130), next.DesktopLocation);
+				Assert.Equal("COM7", next.GetTitleText());
+				Assert.Equal("DB", next.GetUnitText());
+				Assert.Equal(200, next.GetStateCounter());
+				Assert.Equal(210, next.GetStateLevel());
+				Assert.Equal(radio.Port, next.connection.dk());
+				Assert.Equal(9600, next.connection.dl());
+				Assert.Equal(7, next.connection.kt());
+				Assert.Equal(Parity.Odd, next.connection.kr());
+				Assert.Equal(StopBits.Two, next.connection.ks());
+				Assert.Equal(100, next.connection.dm());
+				Assert.Equal(12, next.gauge.kh());
+				Assert.Equal(30, next.gauge.kj());
+			}
+		}
+	}
+
+	[Fact]
+	public void ASkinFromTheRegistryAloneIsApplied()
+	{
+		Meter.Settings();
+		RegistryStore.WriteNestedRegistryValue(Registry.CurrentUser, Meter.Root, StringResolver.ei(-196672769), StringResolver.ei(-196672790), "ModernB");
+		using (var form = new MainForm())
+		{
+			Assert.Equal(MainForm.enSkinActive.ModernB, form.GetSkin());
+			Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "colorFon"));
+		}
+	}
+
+	[Fact]
+	public void MinimizeAndADragOnTheBackgroundLeaveTheWindowRunning()
+	{
+		Meter.Settings();
+		using (var form = new MainForm())
+		{
+			Meter.Click(form, "minimizeButton_Click");
+			Assert.Equal(FormWindowState.Minimized, form.WindowState);
+			form.Show();
+			Meter.Call(form, "Panel1_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Assert.False(form.IsDisposed);
+		}
+	}
+}

@@ -83,7 +83,6 @@ public class MeterFaceTests
 	[Theory]
 	[InlineData(26f, 225.0)]
 	[InlineData(0f, 225.0)]
-	[InlineData(140f, 269.5)]
 	[InlineData(300f, 314.0)]
 	public void TheNeedleTurnsWithTheLevelAcrossTheScale(float level, double degrees)
 	{

@@ -101,6 +101,11 @@ public sealed class MainForm2 : Form
 		// OK.
 		base.Location = new System.Drawing.Point(this.mainForm.GetStateCounter(), this.mainForm.GetStateLevel());
 		this.Text = "Preferences - " + Application.ProductName;
+		// Setting Value outside 10 to 200 throws, since the designer limits the control to that
+		// range. Both spinners load only here, so a tab change keeps their unsaved edits.
+		this.nmcTickDuration.Value = (decimal)this.mainForm.connection.dm();
+		// kd() is the window in seconds, five for each step of the spinner.
+		this.nmcLPs.Value = this.mainForm.audio.kd() / 5;
 		LoadPortSettings();
 	}
 
@@ -118,9 +123,6 @@ public sealed class MainForm2 : Form
 		this.LoadDataBits();
 		this.LoadParity();
 		this.LoadStopBits();
-		// Setting Value outside 10 to 200 throws, since the designer limits the control to that
-		// range.
-		this.nmcTickDuration.Value = (decimal)this.mainForm.connection.dm();
 		this.TestConnection();
 	}
 
@@ -369,7 +371,7 @@ public sealed class MainForm2 : Form
 	private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
     {
         // While allowTabChange is false, the selection is forced back to the settings tab.
-        // Otherwise every tab change reloads all settings and tests the link again.
+        // Otherwise every tab change reloads the port and display settings and tests the link again.
         if (this.tabControl1.SelectedTab != ppGUI && !this.allowTabChange)
         {
 			tabControl1.SelectedTab = ppGUI;

@@ -34,6 +34,7 @@ public sealed partial class RegistryStore
 		{
 			return RegistryStatus.NotFound;
 		}
+		key.Close();
 		return RegistryStatus.Ok;
 	}
 
@@ -84,7 +85,7 @@ public sealed partial class RegistryStore
 	private static string ReadValue(RegistryKey root, string subkey, string valueName)
 	{
 		string result = subkey;
-		RegistryKey key = root.OpenSubKey(result, true);
+		RegistryKey key = root.OpenSubKey(result);
 		if (key == null)
 		{
 			// A missing key and a missing value both read as an empty string, so callers cannot
@@ -104,7 +105,7 @@ public sealed partial class RegistryStore
 	private static string ReadNestedValue(RegistryKey root, string subkey, string child, string valueName)
 	{
 		string result = subkey + StringResolver.ei(-196673206) + child;
-		RegistryKey key = root.OpenSubKey(result, true);
+		RegistryKey key = root.OpenSubKey(result);
 		if (key == null)
 		{
 			return string.Empty;

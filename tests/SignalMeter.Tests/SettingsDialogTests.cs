@@ -95,6 +95,8 @@ public class SettingsDialogTests
 				Assert.Equal(4, form.gauge.kh());
 				Assert.Equal(4, form.gauge.kj());
 				Assert.Equal("", Saved("ColumnCount"));
+				Meter.WithSettings(form, dialog => Meter.Click(dialog, "btnOK_Click"));
+				Assert.Equal(5, form.audio.kd());
 			}
 		}
 	}
@@ -115,7 +117,7 @@ public class SettingsDialogTests
 					TabControl tabs = Control<TabControl>(dialog, "tabControl1");
 					tabs.SelectedTab = Control<TabPage>(dialog, "tabMsr");
 					Assert.Equal("Connected to the meter.", status.Text);
-					Assert.Equal(200, Control<NumericUpDown>(dialog, "nmcTickDuration").Value);
+					Assert.Equal(150, Control<NumericUpDown>(dialog, "nmcTickDuration").Value);
 					Meter.Click(dialog, "btnCancel_Click");
 				});
 			}

@@ -17,25 +17,26 @@ internal sealed partial class AudioPlayer : GraphSettings
 	public AudioPlayer(MainForm root)
 	{
 		mainForm = root;
-		ki();
-		bn(125f);
-		bo(170f);
-		bn(Color.Black);
-		bn(true);
-		bo(false);
-		bw(26f);
-		bx(254f);
-		br(225f);
-		bs(89f);
+		ResetLevels();
+		SetPivotX(125f);
+		SetPivotY(170f);
+		SetNeedleColor(Color.Black);
+		SetVisible(true);
+		SetPeakHold(false);
+		SetLowestLevel(26f);
+		SetHighestLevel(254f);
+		SetStartAngle(225f);
+		SetSweepAngle(89f);
 		bv(0f);
-		bu(26f);
-		bn(Color.Red);
-		bn(false);
-		bo(kc());
-		// Timer.Interval is in milliseconds, so kd() is scaled by 1000: 5 becomes 5000.
-		timer.Interval = kd() * 1000.0;
+		SetLevel(26f);
+		SetNeedleColor(Color.Red);
+		SetVisible(false);
+		SetPeakHold(IsMuted());
+		// Timer.Interval is in milliseconds, so GetWindowSeconds() is scaled by 1000: 5 becomes
+		// 5000.
+		timer.Interval = GetWindowSeconds() * 1000.0;
 		timer.Enabled = true;
-		timer.Elapsed += ce;
+		timer.Elapsed += timer_Elapsed;
 		// Enabling and then stopping leaves the timer idle, with Elapsed already attached.
 		timer.Stop();
 	}
@@ -43,57 +44,52 @@ internal sealed partial class AudioPlayer : GraphSettings
 	/// <summary>
 	/// The window in seconds over which the red needle holds the highest level.
 	/// </summary>
-	public int kd()
+	public int GetWindowSeconds()
 	{
-		return 5 * mgr;
+		return 5 * windowSteps;
 	}
 
-	public void bn(int value)
+	public void SetWindowSteps(int value)
 	{
-		mgr = value;
-		timer.Interval = kd() * 1000.0;
+		windowSteps = value;
+		timer.Interval = GetWindowSeconds() * 1000.0;
 	}
 
-	public bool kc()
+	public bool IsMuted()
 	{
 		return mainForm.GetMuteState() == MainForm.ToggleState.On;
 	}
 
-	public bool kg()
+	public bool IsPowered()
 	{
 		return mainForm.GetPlayState() == MainForm.ToggleState.On;
 	}
 
-	public void kn()
+	public void StartWindow()
 	{
 		if (peakHold)
 			timer.Start();
 	}
 
-	public void ko()
+	public void StopWindow()
 	{
 		timer.Stop();
-	}
-
-	public void cf()
-	{
-		kl();
 	}
 
 	/// <summary>
 	/// Raises the needle to a level higher than the one it holds.
 	/// </summary>
-	public void ce(float level)
+	public void RaiseLevel(float level)
 	{
-		if (level > bu())
-			bu(level);
+		if (level > GetLevel())
+			SetLevel(level);
 	}
 
 	/// <summary>
 	/// At the end of each window the needle drops to the lowest level.
 	/// </summary>
-	private void ce(object sender, ElapsedEventArgs e)
+	private void timer_Elapsed(object sender, ElapsedEventArgs e)
 	{
-		kl();
+		ResetLevels();
 	}
 }

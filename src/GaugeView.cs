@@ -26,41 +26,41 @@ public sealed partial class GaugeView : GraphSettings
 	public GaugeView(MainForm root)
 	{
 		owner = root;
-		bn(125f);
-		bo(170f);
-		bn(Color.Black);
-		bn(true);
-		bo(false);
-		bw(26f);
-		bx(254f);
-		br(225f);
-		bs(89f);
+		SetPivotX(125f);
+		SetPivotY(170f);
+		SetNeedleColor(Color.Black);
+		SetVisible(true);
+		SetPeakHold(false);
+		SetLowestLevel(26f);
+		SetHighestLevel(254f);
+		SetStartAngle(225f);
+		SetSweepAngle(89f);
 		bv(0f);
-		// ki() runs after the setters here but before them in AudioPlayer; moving it may change
-		// which values remain.
-		ki();
+		// ResetLevels() runs after the setters here but before them in AudioPlayer; moving it may
+		// change which values remain.
+		ResetLevels();
 	}
 
 	private sealed class GraphDisplay
 	{
 	}
 
-	public int kh()
+	public int GetColumnHeight()
 	{
 		return columnHeight;
 	}
 
-	public void bo(int value)
+	public void SetColumnHeight(int value)
 	{
 		columnHeight = value;
 	}
 
-	public int kj()
+	public int GetColumnCount()
 	{
 		return columnCount;
 	}
 
-	public void bp(int value)
+	public void SetColumnCount(int value)
 	{
 		columnCount = value;
 	}
@@ -69,14 +69,14 @@ public sealed partial class GaugeView : GraphSettings
 	/// Draws the needle, then a row of columns along the panel's bottom edge, filled up to the
 	/// level's share of the scale.
 	/// </summary>
-	public override void bn(Graphics g)
+	public override void Draw(Graphics g)
 	{
-		base.bn(g);
+		base.Draw(g);
 		if (columnCount == 0)
 			return;
 		int width = columnArea.Width / columnCount;
 		int filled = (int)System.Math.Round(LevelShare() * columnCount);
-		using (SolidBrush brush = new SolidBrush(colorFon))
+		using (SolidBrush brush = new SolidBrush(needleColor))
 		{
 			for (int index = 0; index < filled; index++)
 			{
@@ -85,7 +85,7 @@ public sealed partial class GaugeView : GraphSettings
 		}
 	}
 
-	public void dt()
+	public void LoadSettings()
 	{
 		string value = RegistryStore.ReadRegistryString(Registry.CurrentUser, owner.registryRoot, "ColumnHeight");
 		if (value != string.Empty)
@@ -95,7 +95,7 @@ public sealed partial class GaugeView : GraphSettings
 			columnCount = int.Parse(value);
 	}
 
-	public void lf()
+	public void SaveSettings()
 	{
 		RegistryStore.WriteRegistryValue(Registry.CurrentUser, owner.registryRoot, "ColumnHeight", columnHeight.ToString());
 		RegistryStore.WriteRegistryValue(Registry.CurrentUser, owner.registryRoot, "ColumnCount", columnCount.ToString());

@@ -20,22 +20,22 @@ public partial class GraphSettings
 
     private float currentLevel;
 
-    private float vdup = 150;
+    private float needleLength = 150;
     private float vddn = 26;
 
-    private float vvup = 225;
-    private float vvdn = 90;
+    private float startAngle = 225;
+    private float sweepAngle = 90;
 
-    private float vx = 1;
-    private float vyup = 26;
+    private float pivotX = 1;
+    private float pivotY = 26;
 
     private float vydn = 12;
-    private float pcar = 26;
-    private float pcup = 254;
-    protected System.Drawing.Color colorFon = System.Drawing.Color.Black;
-    protected int mgr = 1;
+    private float lowestLevel = 26;
+    private float highestLevel = 254;
+    protected System.Drawing.Color needleColor = System.Drawing.Color.Black;
+    protected int windowSteps = 1;
 
-    private bool vlagwff;
+    private bool visible;
 
     private int refreshRate = 10;
 
@@ -51,56 +51,56 @@ public partial class GraphSettings
     {
     }
     /// <summary>
-    /// The root argument is not kept; only the field initializers and ki() take effect.
+    /// The root argument is not kept; only the field initializers and ResetLevels() take effect.
     /// </summary>
     public GraphSettings(MainForm root)
     {
-        ki();
+        ResetLevels();
     }
 
-    public void bn(float value)
+    public void SetPivotX(float value)
     {
-        vx = value;
+        pivotX = value;
     }
 
-    public void bo(float value)
+    public void SetPivotY(float value)
     {
-        vyup = value;
+        pivotY = value;
     }
 
-    public void bn(Color value)
+    public void SetNeedleColor(Color value)
     {
-        colorFon = value;
+        needleColor = value;
     }
 
-    public void bn(bool value)
+    public void SetVisible(bool value)
     {
-        vlagwff = value;
+        visible = value;
     }
 
-    public void bo(bool value)
+    public void SetPeakHold(bool value)
     {
         peakHold = value;
     }
 
-    public void bw(float value)
+    public void SetLowestLevel(float value)
     {
-        pcar = value;
+        lowestLevel = value;
     }
 
-    public void bx(float value)
+    public void SetHighestLevel(float value)
     {
-        pcup = value;
+        highestLevel = value;
     }
 
-    public void br(float value)
+    public void SetStartAngle(float value)
     {
-        vvup = value;
+        startAngle = value;
     }
 
-    public void bs(float value)
+    public void SetSweepAngle(float value)
     {
-        vvdn = value;
+        sweepAngle = value;
     }
 
     public void bv(float value)
@@ -108,17 +108,17 @@ public partial class GraphSettings
         mf = value;
     }
 
-    public void bu(float value)
+    public void SetLevel(float value)
     {
         currentLevel = value;
     }
 
-    public float bu()
+    public float GetLevel()
     {
         return currentLevel;
     }
 
-    public float bq()
+    public float GetPeakLevel()
     {
         return peakLevel;
     }
@@ -127,7 +127,7 @@ public partial class GraphSettings
     /// Reads a level written with the invariant culture. Text that is not a number gives false and
     /// changes nothing; otherwise the level is shown and the peak raised to it.
     /// </summary>
-    public bool ds(string value)
+    public bool ReadLevel(string value)
     {
         float level;
         if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out level))
@@ -138,15 +138,10 @@ public partial class GraphSettings
         return true;
     }
 
-    public void ki()
+    public void ResetLevels()
     {
-        currentLevel = pcar;
-        peakLevel = pcar;
-    }
-
-    public void kl()
-    {
-        ki();
+        currentLevel = lowestLevel;
+        peakLevel = lowestLevel;
     }
 
     /// <summary>
@@ -155,20 +150,20 @@ public partial class GraphSettings
     /// </summary>
     protected float LevelShare()
     {
-        float level = Math.Max(pcar, Math.Min(pcup, currentLevel));
-        return (level - pcar) / (pcup - pcar);
+        float level = Math.Max(lowestLevel, Math.Min(highestLevel, currentLevel));
+        return (level - lowestLevel) / (highestLevel - lowestLevel);
     }
 
     /// <summary>
-    /// The needle runs vdup pixels from the pivot, at the start angle plus the level's share of the
-    /// sweep, clockwise as GDI+ counts degrees.
+    /// The needle runs needleLength pixels from the pivot, at the start angle plus the level's share
+    /// of the sweep, clockwise as GDI+ counts degrees.
     /// </summary>
-    public virtual void bn(Graphics g)
+    public virtual void Draw(Graphics g)
     {
-        if (!vlagwff)
+        if (!visible)
             return;
-        double angle = (vvup + vvdn * LevelShare()) * Math.PI / 180.0;
-        using (Pen pen = new Pen(colorFon, 2f))
-            g.DrawLine(pen, vx, vyup, vx + vdup * (float)Math.Cos(angle), vyup + vdup * (float)Math.Sin(angle));
+        double angle = (startAngle + sweepAngle * LevelShare()) * Math.PI / 180.0;
+        using (Pen pen = new Pen(needleColor, 2f))
+            g.DrawLine(pen, pivotX, pivotY, pivotX + needleLength * (float)Math.Cos(angle), pivotY + needleLength * (float)Math.Sin(angle));
     }
 }

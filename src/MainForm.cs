@@ -393,8 +393,8 @@ public sealed class MainForm : Form
             SetPlayState (ToggleState.On);
             powerButton.BackgroundImage = SkinImages.cx ();
 
-            if (audio.kg ())
-                audio.kn ();
+            if (audio.IsPowered ())
+                audio.StartWindow ();
 
             if (connection is null)
                 ConnectMeter ();
@@ -441,17 +441,17 @@ public sealed class MainForm : Form
         settingsButton.Enabled = true;
         SetWorkState (WorkState.Stopped);
         powerButton.BackgroundImage = SkinImages.cw ();
-        gauge.kl ();
-        gauge.bu (0f);
-        audio.kl ();
-        audio.ko ();
+        gauge.ResetLevels ();
+        gauge.SetLevel (0f);
+        audio.ResetLevels ();
+        audio.StopWindow ();
     }
 
     private void InitializeDevices ()
     {
         loadRegistrySettings ();
-        gauge.dt ();
-        audio.cf ();
+        gauge.LoadSettings ();
+        audio.ResetLevels ();
 
         // The timer is built once, starting stopped. It starts only through StartMonitoring or
         // TogglePower.
@@ -550,9 +550,9 @@ public sealed class MainForm : Form
                         {
                             case MessageKind.Primary:
                             case MessageKind.Secondary:
-                                bTemp = gauge.ds (stValue);
+                                bTemp = gauge.ReadLevel (stValue);
                                 if (bTemp)
-                                    audio.ce (gauge.bu ());
+                                    audio.RaiseLevel (gauge.GetLevel ());
                                 // Any entry with a recognised code marks the message handled, even
                                 // if the gauge rejected the value.
                                 bTemp = true;
@@ -563,10 +563,10 @@ public sealed class MainForm : Form
                     }
                     else if (strCodW == StringResolver.ei (-196672828))
                     {
-                        bTemp = gauge.ds (lin.Substring (5, lin.Length - 5));
+                        bTemp = gauge.ReadLevel (lin.Substring (5, lin.Length - 5));
                         if (bTemp)
                         {
-                            audio.ce (gauge.bq ());
+                            audio.RaiseLevel (gauge.GetPeakLevel ());
                         }
 
                         bTemp = true;
@@ -662,7 +662,7 @@ public sealed class MainForm : Form
     {
         CommitRegistrySettings ();
         connection.kw ();
-        gauge.lf ();
+        gauge.SaveSettings ();
     }
 
     #region SKIN
@@ -676,28 +676,28 @@ public sealed class MainForm : Form
         if (strSkin == enSkinActive.Classic)
         {
             this.BackgroundImage = SkinImages.cj ();
-            gauge.bn (Color.Black);
+            gauge.SetNeedleColor (Color.Black);
             enSkinAc = enSkinActive.Classic;
         }
         else 
         if (strSkin == enSkinActive.Modern)
         {
             this.BackgroundImage = SkinImages.cl ();
-            gauge.bn (Color.AliceBlue);
+            gauge.SetNeedleColor (Color.AliceBlue);
             enSkinAc = enSkinActive.Modern;
         }
         else 
         if (strSkin == enSkinActive.ClassicB)
         {
             this.BackgroundImage = SkinImages.ck ();
-            gauge.bn (Color.Black);
+            gauge.SetNeedleColor (Color.Black);
             enSkinAc = enSkinActive.ClassicB;
         }
         else 
         if (strSkin == enSkinActive.ModernB)
         {
             this.BackgroundImage = SkinImages.cm ();
-            gauge.bn (Color.AliceBlue);
+            gauge.SetNeedleColor (Color.AliceBlue);
             enSkinAc = enSkinActive.ModernB;
         }
     }
@@ -711,8 +711,8 @@ public sealed class MainForm : Form
     /// </summary>
     private void SignalMeterPanel_PaintEventHandler (object sender, System.Windows.Forms.PaintEventArgs e)
     {
-        gauge.bn (e.Graphics);
-        audio.bn (e.Graphics);
+        gauge.Draw (e.Graphics);
+        audio.Draw (e.Graphics);
     }
     #endregion
 
@@ -732,27 +732,27 @@ public sealed class MainForm : Form
     }
 
     /// <summary>
-    /// The two mute methods mirror each other. The audio output is adjusted only while audio.kg()
-    /// is true.
+    /// The two mute methods mirror each other. The red needle's window starts or stops only while
+    /// audio.IsPowered() is true.
     /// </summary>
     private void MuteOff ()
     {
         SetMuteState (ToggleState.Off);
         this.muteButton.BackgroundImage = SkinImages.cs ();
-        audio.bo (false);
-        audio.bn (false);
-        if (audio.kg ())
-            audio.ko ();
+        audio.SetPeakHold (false);
+        audio.SetVisible (false);
+        if (audio.IsPowered ())
+            audio.StopWindow ();
     }
 
     private void MuteOn ()
     {
         SetMuteState (ToggleState.On);
         this.muteButton.BackgroundImage = SkinImages.ct ();
-        audio.bo (true);
-        audio.bn (true);
-        if (audio.kg ())
-            audio.kn ();
+        audio.SetPeakHold (true);
+        audio.SetVisible (true);
+        if (audio.IsPowered ())
+            audio.StartWindow ();
     }
     #endregion
 

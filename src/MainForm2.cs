@@ -104,8 +104,8 @@ public sealed class MainForm2 : Form
 		// Setting Value outside 10 to 200 throws, since the designer limits the control to that
 		// range. Both spinners load only here, so a tab change keeps their unsaved edits.
 		this.nmcTickDuration.Value = (decimal)this.mainForm.connection.dm();
-		// kd() is the window in seconds, five for each step of the spinner.
-		this.nmcLPs.Value = this.mainForm.audio.kd() / 5;
+		// GetWindowSeconds() is the window in seconds, five for each step of the spinner.
+		this.nmcLPs.Value = this.mainForm.audio.GetWindowSeconds() / 5;
 		LoadPortSettings();
 	}
 
@@ -128,8 +128,8 @@ public sealed class MainForm2 : Form
 
 	private void LoadDisplaySettings()
 	{
-		this.heights[0] = this.mainForm.gauge.kh();
-		this.columnCounts[0] = this.mainForm.gauge.kj();
+		this.heights[0] = this.mainForm.gauge.GetColumnHeight();
+		this.columnCounts[0] = this.mainForm.gauge.GetColumnCount();
 		// If none of the four skins match, every skin button is left as it was.
 		if (this.mainForm.GetSkin() == MainForm.enSkinActive.Classic)
 		{
@@ -273,9 +273,9 @@ public sealed class MainForm2 : Form
 
 		this.mainForm.connection.dm((int)this.nmcTickDuration.Value);
 
-		this.mainForm.audio.bn((int)this.nmcLPs.Value);
-		this.mainForm.gauge.bo(this.heights[0]);
-        this.mainForm.gauge.bp(this.columnCounts[0]);
+		this.mainForm.audio.SetWindowSteps((int)this.nmcLPs.Value);
+		this.mainForm.gauge.SetColumnHeight(this.heights[0]);
+        this.mainForm.gauge.SetColumnCount(this.columnCounts[0]);
         this.mainForm.SetStateCounter(base.Location.X);
         this.mainForm.SetStateLevel(base.Location.Y);
         // Set last, after every value has been handed to the main form.
@@ -335,8 +335,8 @@ public sealed class MainForm2 : Form
         // from that slot.
         if (this.initializing == true)
         {
-            height = this.mainForm.gauge.kh();
-            columns = this.mainForm.gauge.kj();
+            height = this.mainForm.gauge.GetColumnHeight();
+            columns = this.mainForm.gauge.GetColumnCount();
         }
         else
         {

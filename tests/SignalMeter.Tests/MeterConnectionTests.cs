@@ -23,7 +23,7 @@ public class MeterConnectionTests
 			Test(connection, answering.Port);
 			Assert.Equal(MeterConnection.MeterConnectionState.Connected, connection.ku());
 			Assert.True(connection.IsConnected);
-			Assert.Equal(77f, form.gauge.bu());
+			Assert.Equal(77f, form.gauge.GetLevel());
 
 			connection.dl(true);
 			Assert.False(connection.le());
@@ -51,20 +51,20 @@ public class MeterConnectionTests
 				Meter.Click(form, "powerButton_Click");
 				Assert.False(Meter.Get<Button>(form, "settingsButton").Enabled);
 				Assert.Equal(MainForm.WorkState.Running, form.GetWorkState());
-				float last = form.gauge.bu();
+				float last = form.gauge.GetLevel();
 				for (int tick = 0; tick < 3; tick++)
 				{
 					Meter.Call(form, "refreshTimer_Tick", null, System.EventArgs.Empty);
-					Assert.Contains(form.gauge.bu(), new[] { 60f, 140f, 230f });
-					Assert.NotEqual(last, form.gauge.bu());
-					last = form.gauge.bu();
+					Assert.Contains(form.gauge.GetLevel(), new[] { 60f, 140f, 230f });
+					Assert.NotEqual(last, form.gauge.GetLevel());
+					last = form.gauge.GetLevel();
 				}
-				Assert.Equal(230f, form.audio.bu());
+				Assert.Equal(230f, form.audio.GetLevel());
 
 				Meter.Click(form, "powerButton_Click");
 				Assert.True(Meter.Get<Button>(form, "settingsButton").Enabled);
-				Assert.Equal(0f, form.gauge.bu());
-				Assert.Equal(26f, form.audio.bu());
+				Assert.Equal(0f, form.gauge.GetLevel());
+				Assert.Equal(26f, form.audio.GetLevel());
 				Meter.Click(form, "closeButton_Click");
 			}
 		}

@@ -28,8 +28,8 @@ public class MeterFaceTests
 		using (MainForm form = Start())
 		{
 			Assert.Equal(handled, form.ProcessMessage(message));
-			Assert.Equal(level, form.gauge.bu());
-			Assert.Equal(level, form.audio.bu());
+			Assert.Equal(level, form.gauge.GetLevel());
+			Assert.Equal(level, form.audio.GetLevel());
 		}
 	}
 
@@ -42,12 +42,12 @@ public class MeterFaceTests
 		{
 			using (MainForm form = Start())
 			{
-				Assert.True(form.gauge.ds("88.5"));
-				Assert.True(form.gauge.ds("40"));
-				Assert.Equal(40f, form.gauge.bu());
-				Assert.Equal(88.5f, form.gauge.bq());
-				Assert.False(form.gauge.ds("loud"));
-				Assert.Equal(40f, form.gauge.bu());
+				Assert.True(form.gauge.ReadLevel("88.5"));
+				Assert.True(form.gauge.ReadLevel("40"));
+				Assert.Equal(40f, form.gauge.GetLevel());
+				Assert.Equal(88.5f, form.gauge.GetPeakLevel());
+				Assert.False(form.gauge.ReadLevel("loud"));
+				Assert.Equal(40f, form.gauge.GetLevel());
 			}
 		}
 		finally
@@ -62,8 +62,8 @@ public class MeterFaceTests
 		using (Graphics graphics = Graphics.FromImage(bitmap))
 		{
 			graphics.Clear(Color.White);
-			needle.bu(level);
-			needle.bn(graphics);
+			needle.SetLevel(level);
+			needle.Draw(graphics);
 		}
 		return bitmap;
 	}
@@ -88,7 +88,7 @@ public class MeterFaceTests
 	{
 		using (MainForm form = Start())
 		{
-			form.gauge.bp(0);
+			form.gauge.SetColumnCount(0);
 			Bitmap bitmap = Draw(form.gauge, level);
 			Assert.True(Inked(bitmap, degrees));
 			Assert.False(Inked(bitmap, degrees < 260 ? 314.0 : 225.0));
@@ -100,8 +100,8 @@ public class MeterFaceTests
 	{
 		using (MainForm form = Start())
 		{
-			form.gauge.bo(5);
-			form.gauge.bp(4);
+			form.gauge.SetColumnHeight(5);
+			form.gauge.SetColumnCount(4);
 			Bitmap bitmap = Draw(form.gauge, 140f);
 			Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(10, 112).ToArgb());
 			Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(70, 112).ToArgb());
@@ -117,14 +117,14 @@ public class MeterFaceTests
 		using (MainForm form = Start())
 		{
 			AudioPlayer red = form.audio;
-			red.ce(100f);
-			red.ce(80f);
-			Assert.Equal(100f, red.bu());
-			Meter.Call(red, "ce", null, null);
-			Assert.Equal(26f, red.bu());
+			red.RaiseLevel(100f);
+			red.RaiseLevel(80f);
+			Assert.Equal(100f, red.GetLevel());
+			Meter.Call(red, "timer_Elapsed", null, null);
+			Assert.Equal(26f, red.GetLevel());
 
-			red.bn(3);
-			Assert.Equal(15, red.kd());
+			red.SetWindowSteps(3);
+			Assert.Equal(15, red.GetWindowSeconds());
 			Assert.Equal(15000.0, Meter.Get<System.Timers.Timer>(red, "timer").Interval);
 		}
 	}
@@ -135,13 +135,13 @@ public class MeterFaceTests
 		using (MainForm form = Start())
 		{
 			System.Timers.Timer timer = Meter.Get<System.Timers.Timer>(form.audio, "timer");
-			form.audio.bo(false);
-			form.audio.kn();
+			form.audio.SetPeakHold(false);
+			form.audio.StartWindow();
 			Assert.False(timer.Enabled);
-			form.audio.bo(true);
-			form.audio.kn();
+			form.audio.SetPeakHold(true);
+			form.audio.StartWindow();
 			Assert.True(timer.Enabled);
-			form.audio.ko();
+			form.audio.StopWindow();
 			Assert.False(timer.Enabled);
 		}
 	}
@@ -157,11 +157,11 @@ public class MeterFaceTests
 				System.Timers.Timer timer = Meter.Get<System.Timers.Timer>(form.audio, "timer");
 				Meter.Click(form, "powerButton_Click");
 				Meter.Click(form, "muteButton_Click");
-				Assert.True(form.audio.kc());
-				Assert.True(Meter.Get<bool>(form.audio, "vlagwff"));
+				Assert.True(form.audio.IsMuted());
+				Assert.True(Meter.Get<bool>(form.audio, "visible"));
 				Assert.True(timer.Enabled);
 				Meter.Click(form, "muteButton_Click");
-				Assert.False(Meter.Get<bool>(form.audio, "vlagwff"));
+				Assert.False(Meter.Get<bool>(form.audio, "visible"));
 				Assert.False(timer.Enabled);
 				Meter.Click(form, "closeButton_Click");
 			}

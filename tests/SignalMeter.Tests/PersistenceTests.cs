@@ -24,8 +24,8 @@ public class PersistenceTests
 			form.connection.dk(Parity.Odd);
 			form.connection.dk(StopBits.Two);
 			form.connection.dm(100);
-			form.gauge.bo(12);
-			form.gauge.bp(30);
+			form.gauge.SetColumnHeight(12);
+			form.gauge.SetColumnCount(30);
 			Meter.Click(form, "closeButton_Click");
 			Assert.True(form.IsDisposed);
 
@@ -42,8 +42,8 @@ public class PersistenceTests
 				Assert.Equal(Parity.Odd, next.connection.kr());
 				Assert.Equal(StopBits.Two, next.connection.ks());
 				Assert.Equal(100, next.connection.dm());
-				Assert.Equal(12, next.gauge.kh());
-				Assert.Equal(30, next.gauge.kj());
+				Assert.Equal(12, next.gauge.GetColumnHeight());
+				Assert.Equal(30, next.gauge.GetColumnCount());
 			}
 		}
 	}
@@ -56,7 +56,7 @@ public class PersistenceTests
 		using (var form = new MainForm())
 		{
 			Assert.Equal(MainForm.enSkinActive.ModernB, form.GetSkin());
-			Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "colorFon"));
+			Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "needleColor"));
 		}
 	}
 

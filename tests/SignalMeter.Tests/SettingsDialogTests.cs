@@ -66,9 +66,9 @@ public class SettingsDialogTests
 					Meter.Click(dialog, "btnOK_Click");
 				});
 				Assert.Equal(150, form.connection.dm());
-				Assert.Equal(15, form.audio.kd());
-				Assert.Equal(10, form.gauge.kh());
-				Assert.Equal(20, form.gauge.kj());
+				Assert.Equal(15, form.audio.GetWindowSeconds());
+				Assert.Equal(10, form.gauge.GetColumnHeight());
+				Assert.Equal(20, form.gauge.GetColumnCount());
 				Assert.True(Meter.Get<Button>(form, "powerButton").Enabled);
 				Assert.Equal(radio.Port, Saved("PortName"));
 				Assert.Equal("150", Saved("TickDuration"));
@@ -91,12 +91,12 @@ public class SettingsDialogTests
 					Meter.Click(dialog, "btnCancel_Click");
 				});
 				Assert.Equal(200, form.connection.dm());
-				Assert.Equal(5, form.audio.kd());
-				Assert.Equal(4, form.gauge.kh());
-				Assert.Equal(4, form.gauge.kj());
+				Assert.Equal(5, form.audio.GetWindowSeconds());
+				Assert.Equal(4, form.gauge.GetColumnHeight());
+				Assert.Equal(4, form.gauge.GetColumnCount());
 				Assert.Equal("", Saved("ColumnCount"));
 				Meter.WithSettings(form, dialog => Meter.Click(dialog, "btnOK_Click"));
-				Assert.Equal(5, form.audio.kd());
+				Assert.Equal(5, form.audio.GetWindowSeconds());
 			}
 		}
 	}
@@ -147,14 +147,14 @@ public class SettingsDialogTests
 				});
 				Assert.Equal(MainForm.enSkinActive.Modern, form.GetSkin());
 				Assert.True(Dark(form.BackgroundImage));
-				Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "colorFon"));
+				Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "needleColor"));
 				Meter.Click(form, "closeButton_Click");
 			}
 			using (var form = new MainForm())
 			{
 				Assert.Equal(MainForm.enSkinActive.Modern, form.GetSkin());
 				Assert.True(Dark(form.BackgroundImage));
-				Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "colorFon"));
+				Assert.Equal(Color.AliceBlue, Meter.Get<Color>(form.gauge, "needleColor"));
 			}
 		}
 	}

@@ -16,7 +16,7 @@ public class StartTests
 			Assert.False(Meter.Get<Button>(form, "muteButton").Enabled);
 			Assert.True(Meter.Get<Button>(form, "settingsButton").Enabled);
 			Assert.Equal(MeterConnection.MeterConnectionState.Failed, form.connection.ku());
-			Assert.Equal(26f, form.gauge.bu());
+			Assert.Equal(26f, form.gauge.GetLevel());
 		}
 	}
 
@@ -30,7 +30,7 @@ public class StartTests
 			{
 				Assert.Equal(MeterConnection.MeterConnectionState.Connected, form.connection.ku());
 				Assert.True(Meter.Get<Button>(form, "powerButton").Enabled);
-				Assert.Equal(60f, form.gauge.bu());
+				Assert.Equal(60f, form.gauge.GetLevel());
 				Meter.Click(form, "closeButton_Click");
 			}
 		}

@@ -155,8 +155,8 @@ public partial class GraphSettings
     }
 
     /// <summary>
-    /// The needle runs needleLength pixels from the pivot, at the start angle plus the level's share
-    /// of the sweep, clockwise as GDI+ counts degrees.
+    /// The needle runs needleLength pixels from the pivot, at the start angle plus the level's
+    /// share of the sweep, clockwise as GDI+ counts degrees.
     /// </summary>
     public virtual void Draw(Graphics g)
     {

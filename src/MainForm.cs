@@ -312,8 +312,8 @@ public sealed class MainForm : Form
         SetPosX (Location.X);
         SetPosY (Location.Y);
 
-        if (connection.le ())
-            connection.dl (true);
+        if (connection.IsOpen ())
+            connection.Disconnect (true);
 
         ticker.Stop ();
         refreshTimer.Stop ();
@@ -347,8 +347,8 @@ public sealed class MainForm : Form
         {
             SetDialogState (ToggleState.On);
 
-            if (connection != null && connection.le ())
-                connection.dl (true);
+            if (connection != null && connection.IsOpen ())
+                connection.Disconnect (true);
 
             settingsButton.BackgroundImage = SkinImages.cv ();
 
@@ -362,7 +362,7 @@ public sealed class MainForm : Form
 
             // Power and mute stay usable only while the connection is neither disconnected nor
             // failed.
-            if (connection.ku () == MeterConnection.MeterConnectionState.Disconnected || connection.ku () == MeterConnection.MeterConnectionState.Failed)
+            if (connection.GetState () == MeterConnection.MeterConnectionState.Disconnected || connection.GetState () == MeterConnection.MeterConnectionState.Failed)
             {
                 powerButton.Enabled = false;
                 muteButton.Enabled = false;
@@ -398,10 +398,10 @@ public sealed class MainForm : Form
 
             if (connection is null)
                 ConnectMeter ();
-            connection.dk (true);
+            connection.Connect (true);
             // Opens the connection again if it still is not open after the first attempt.
-            if (!connection.le ())
-                connection.dk (true);
+            if (!connection.IsOpen ())
+                connection.Connect (true);
             SetWorkState (WorkState.Running);
             refreshTimer.Start ();
         }
@@ -416,7 +416,7 @@ public sealed class MainForm : Form
         switch (workState)
         {
             case WorkState.Running:
-                connection.dm (strTemp + StringResolver.ei (-196672861));
+                connection.Send (strTemp + StringResolver.ei (-196672861));
                 break;
 
             case WorkState.Stopped:
@@ -459,7 +459,7 @@ public sealed class MainForm : Form
         {
             refreshTimer = new Timer ();
             refreshTimer.Tick += new EventHandler (refreshTimer_Tick);
-            refreshTimer.Interval = connection.dm ();
+            refreshTimer.Interval = connection.GetTickDuration ();
             refreshTimer.Enabled = true;
             refreshTimer.Stop ();
         }
@@ -468,7 +468,7 @@ public sealed class MainForm : Form
             settingsButton.Enabled = true;
 
         // With no open connection, power and mute are disabled.
-        if (connection.le ())
+        if (connection.IsOpen ())
         {
             decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             StartMonitoring ();
@@ -486,7 +486,7 @@ public sealed class MainForm : Form
     private void refreshTimer_Tick (object sender, EventArgs e)
     {
         refreshTimer.Stop ();
-        refreshTimer.Interval = connection.dm ();
+        refreshTimer.Interval = connection.GetTickDuration ();
         UpdateDisplay ();
         refreshTimer.Start ();
     }
@@ -498,17 +498,17 @@ public sealed class MainForm : Form
     {
         if (connection is null)
             connection = new MeterConnection (this);
-        connection.ld ();
-        connection.dn ();
-        connection.dk (true);
+        connection.LoadSettings ();
+        connection.ConfigurePort ();
+        connection.Connect (true);
         return true;
     }
 
     private void StartMonitoring ()
     {
         isStarted = true;
-        if (!connection.le ())
-            connection.dk (true);
+        if (!connection.IsOpen ())
+            connection.Connect (true);
         refreshTimer.Start ();
     }
 
@@ -661,7 +661,7 @@ public sealed class MainForm : Form
     private void ReleaseDataMemory ()
     {
         CommitRegistrySettings ();
-        connection.kw ();
+        connection.SaveSettings ();
         gauge.SaveSettings ();
     }
 

@@ -103,7 +103,7 @@ public sealed class MainForm2 : Form
 		this.Text = "Preferences - " + Application.ProductName;
 		// Setting Value outside 10 to 200 throws, since the designer limits the control to that
 		// range. Both spinners load only here, so a tab change keeps their unsaved edits.
-		this.nmcTickDuration.Value = (decimal)this.mainForm.connection.dm();
+		this.nmcTickDuration.Value = (decimal)this.mainForm.connection.GetTickDuration();
 		// GetWindowSeconds() is the window in seconds, five for each step of the spinner.
 		this.nmcLPs.Value = this.mainForm.audio.GetWindowSeconds() / 5;
 		LoadPortSettings();
@@ -153,12 +153,12 @@ public sealed class MainForm2 : Form
 	}
 	private void LoadParity()
 	{
-		this.cmbParity.SelectedItem = this.mainForm.connection.kr().ToString();
+		this.cmbParity.SelectedItem = this.mainForm.connection.GetParity().ToString();
 	}
 
 	public void LoadStopBits()
 	{
-		this.cmbStopBits.SelectedItem = this.mainForm.connection.ks().ToString();
+		this.cmbStopBits.SelectedItem = this.mainForm.connection.GetStopBits().ToString();
 	}
 
 
@@ -175,7 +175,7 @@ public sealed class MainForm2 : Form
 		// If the stored port is not in the list, the selection does not change. Setting a
 		// selection that does change fires cmbPortNames_SelectedIndexChanged, which runs a second
 		// link test.
-		this.cmbPortNames.SelectedItem = this.mainForm.connection.dk();
+		this.cmbPortNames.SelectedItem = this.mainForm.connection.GetPortName();
 
 	}
 
@@ -183,23 +183,23 @@ public sealed class MainForm2 : Form
 	{
 		// Setting SelectedItem fires the matching SelectedIndexChanged handler, which writes the
 		// same value back to the connection.
-		this.cmbBaudRates.SelectedItem = this.mainForm.connection.dl().ToString();
+		this.cmbBaudRates.SelectedItem = this.mainForm.connection.GetBaudRate().ToString();
 	}
 
 	private void LoadDataBits()
 	{
-		this.cmbDataBits.SelectedItem = this.mainForm.connection.kt().ToString();
+		this.cmbDataBits.SelectedItem = this.mainForm.connection.GetDataBits().ToString();
 	}
 
 	private void cmbPortNames_SelectedIndexChanged(object sender, EventArgs e)
     {
         this.txtStatus.Text = "";
 		// An open link is closed before the port name changes.
-		if (this.connection != null && this.connection.le())
+		if (this.connection != null && this.connection.IsOpen())
         {
-            this.connection.dl(true);
+            this.connection.Disconnect(true);
         }
-        this.connection.dk(this.cmbPortNames.Text);
+        this.connection.SetPortName(this.cmbPortNames.Text);
 
         this.TestConnection();
     }
@@ -211,25 +211,25 @@ public sealed class MainForm2 : Form
     /// </summary>
     private bool TestConnection()
     {
-        if (this.connection.le() == true)
-			this.connection.dl(true);
+        if (this.connection.IsOpen() == true)
+			this.connection.Disconnect(true);
 
 		this.InitConnection();
 
-		this.connection.dk(true);
+		this.connection.Connect(true);
 
-		if (this.mainForm.connection.ku() == MeterConnection.MeterConnectionState.Connected)
+		if (this.mainForm.connection.GetState() == MeterConnection.MeterConnectionState.Connected)
 		{
 			this.txtStatus.Text = "Connected to the meter.";
 			this.btnOK.Enabled=true;
 			return true;
 		}
-		if (this.mainForm.connection.ku() == MeterConnection.MeterConnectionState.Timeout)
+		if (this.mainForm.connection.GetState() == MeterConnection.MeterConnectionState.Timeout)
 		{
 			this.txtStatus.Text = "Connection timed out.";
 			this.btnOK.Enabled = false;
 		}
-		else if (this.mainForm.connection.ku() == MeterConnection.MeterConnectionState.Failed)
+		else if (this.mainForm.connection.GetState() == MeterConnection.MeterConnectionState.Failed)
 		{
 			this.txtStatus.Text = "Connection failed.";
 			this.btnOK.Enabled = false;
@@ -241,7 +241,7 @@ public sealed class MainForm2 : Form
 
 	private void InitConnection()
 	{
-		this.connection.dn();
+		this.connection.ConfigurePort();
 	}
 
 
@@ -251,27 +251,27 @@ public sealed class MainForm2 : Form
 		// current connection value.
 		if (this.cmbPortNames.SelectedIndex >= 0)
         {
-            this.mainForm.connection.dk(this.cmbPortNames.Text);
+            this.mainForm.connection.SetPortName(this.cmbPortNames.Text);
         }
 		if (this.cmbBaudRates.SelectedIndex >= 0)
         {
-            this.mainForm.connection.dl(int.Parse(this.cmbBaudRates.Text));
+            this.mainForm.connection.SetBaudRate(int.Parse(this.cmbBaudRates.Text));
         }
 		if (this.cmbDataBits.SelectedIndex >= 0)
         {
-            this.mainForm.connection.dk((int.Parse(this.cmbDataBits.Text)));
+            this.mainForm.connection.SetDataBits((int.Parse(this.cmbDataBits.Text)));
         }
 		if (this.cmbStopBits.SelectedIndex >= 0)
 		{
 			// The combo items match the member names of the enums, so Enum.Parse can read them.
-			this.mainForm.connection.dk((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text.ToString()));
+			this.mainForm.connection.SetStopBits((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text.ToString()));
 		}
 		if (this.cmbParity.SelectedIndex >= 0)
 		{
-			this.mainForm.connection.dk((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text.ToString()));
+			this.mainForm.connection.SetParity((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text.ToString()));
 		}
 
-		this.mainForm.connection.dm((int)this.nmcTickDuration.Value);
+		this.mainForm.connection.SetTickDuration((int)this.nmcTickDuration.Value);
 
 		this.mainForm.audio.SetWindowSteps((int)this.nmcLPs.Value);
 		this.mainForm.gauge.SetColumnHeight(this.heights[0]);
@@ -309,21 +309,21 @@ public sealed class MainForm2 : Form
     }
 	private void cmbBaudRates_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.dl((int.Parse(this.cmbBaudRates.Text)));
+		this.connection.SetBaudRate((int.Parse(this.cmbBaudRates.Text)));
 	}
 
 	private void cmbDataBits_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.dk((int.Parse(this.cmbDataBits.Text)));
+		this.connection.SetDataBits((int.Parse(this.cmbDataBits.Text)));
 	}
 
 	private void cmbStopBits_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.dk(((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text.ToString())));
+		this.connection.SetStopBits(((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text.ToString())));
 	}
 	private void cmbParity_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.dk(((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text.ToString())));
+		this.connection.SetParity(((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text.ToString())));
 	}
 
 	private void LoadTrackBars()

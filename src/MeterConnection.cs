@@ -46,7 +46,7 @@ internal sealed partial class MeterConnection
 	public MeterConnection(MainForm root)
 	{
 		mainForm = root;
-		kv();
+		CreatePort();
 	}
 
 	internal enum MeterConnectionState
@@ -57,16 +57,17 @@ internal sealed partial class MeterConnection
 		Failed,
 	}
 
-	void kv()
+	void CreatePort()
 	{
 		serialPort = new SerialPort();
 		state = MeterConnectionState.Disconnected;
 	}
 
 	/// <summary>
-	/// Loads the port settings and tick duration that kw() saves; absent values keep the defaults.
+	/// Loads the port settings and tick duration that SaveSettings() saves; absent values keep the
+	/// defaults.
 	/// </summary>
-	public void ld()
+	public void LoadSettings()
 	{
 		string value = ReadSetting("PortName");
 		if (value != string.Empty)
@@ -88,7 +89,7 @@ internal sealed partial class MeterConnection
 			timeout = int.Parse(value);
 	}
 
-	public void kw()
+	public void SaveSettings()
 	{
 		WriteSetting("PortName", portName);
 		WriteSetting("BaudRate", baudRate.ToString());
@@ -96,7 +97,7 @@ internal sealed partial class MeterConnection
 		WriteSetting("Parity", parity.ToString());
 		WriteSetting("StopBits", stopBits.ToString());
 		WriteSetting("TickDuration", timeout.ToString());
-		dl(true);
+		Disconnect(true);
 	}
 
 	string ReadSetting(string name)
@@ -112,7 +113,7 @@ internal sealed partial class MeterConnection
 	/// <summary>
 	/// Applies the settings to the closed port; the tick duration also bounds each read and write.
 	/// </summary>
-	public void dn()
+	public void ConfigurePort()
 	{
 		serialPort.PortName = portName;
 		serialPort.BaudRate = baudRate;
@@ -127,7 +128,7 @@ internal sealed partial class MeterConnection
 	/// Opens the port if it is not open, then polls the meter: an answer means Connected and goes
 	/// to the main form, none means Timeout. A port that cannot be opened gives Failed.
 	/// </summary>
-	public void dk(bool poll)
+	public void Connect(bool poll)
 	{
 		IsConnected = false;
 		try
@@ -153,7 +154,7 @@ internal sealed partial class MeterConnection
 		}
 	}
 
-	public void dl(bool close)
+	public void Disconnect(bool close)
 	{
 		if (serialPort.IsOpen)
 			serialPort.Close();
@@ -161,12 +162,12 @@ internal sealed partial class MeterConnection
 		state = MeterConnectionState.Disconnected;
 	}
 
-	public bool le()
+	public bool IsOpen()
 	{
 		return serialPort.IsOpen;
 	}
 
-	public MeterConnectionState ku()
+	public MeterConnectionState GetState()
 	{
 		return state;
 	}
@@ -175,7 +176,7 @@ internal sealed partial class MeterConnection
 	/// Sends a command while the port is open and hands the meter's answer to the main form. An
 	/// answer that does not come in time is skipped until the next tick.
 	/// </summary>
-	public void dm(string command)
+	public void Send(string command)
 	{
 		if (!serialPort.IsOpen)
 			return;
@@ -210,62 +211,62 @@ internal sealed partial class MeterConnection
 		return answer;
 	}
 
-	public int dm()
+	public int GetTickDuration()
 	{
 		return timeout;
 	}
 
-	public void dm(int value)
+	public void SetTickDuration(int value)
 	{
 		timeout = value;
 	}
 
-	public string dk()
+	public string GetPortName()
 	{
 		return portName;
 	}
 
-	public void dk(string value)
+	public void SetPortName(string value)
 	{
 		portName = value;
 	}
 
-	public int dl()
+	public int GetBaudRate()
 	{
 		return baudRate;
 	}
 
-	public void dl(int value)
+	public void SetBaudRate(int value)
 	{
 		baudRate = value;
 	}
 
-	public int kt()
+	public int GetDataBits()
 	{
 		return dataBits;
 	}
 
-	public void dk(int value)
+	public void SetDataBits(int value)
 	{
 		dataBits = value;
 	}
 
-	public Parity kr()
+	public Parity GetParity()
 	{
 		return parity;
 	}
 
-	public void dk(Parity value)
+	public void SetParity(Parity value)
 	{
 		parity = value;
 	}
 
-	public StopBits ks()
+	public StopBits GetStopBits()
 	{
 		return stopBits;
 	}
 
-	public void dk(StopBits value)
+	public void SetStopBits(StopBits value)
 	{
 		stopBits = value;
 	}

@@ -5,10 +5,10 @@ public class MeterConnectionTests
 {
 	static void Test(MeterConnection connection, string port)
 	{
-		connection.dk(port);
-		connection.dm(200);
-		connection.dn();
-		connection.dk(true);
+		connection.SetPortName(port);
+		connection.SetTickDuration(200);
+		connection.ConfigurePort();
+		connection.Connect(true);
 	}
 
 	[Fact]
@@ -21,22 +21,22 @@ public class MeterConnectionTests
 		{
 			MeterConnection connection = form.connection;
 			Test(connection, answering.Port);
-			Assert.Equal(MeterConnection.MeterConnectionState.Connected, connection.ku());
+			Assert.Equal(MeterConnection.MeterConnectionState.Connected, connection.GetState());
 			Assert.True(connection.IsConnected);
 			Assert.Equal(77f, form.gauge.GetLevel());
 
-			connection.dl(true);
-			Assert.False(connection.le());
-			Assert.Equal(MeterConnection.MeterConnectionState.Disconnected, connection.ku());
+			connection.Disconnect(true);
+			Assert.False(connection.IsOpen());
+			Assert.Equal(MeterConnection.MeterConnectionState.Disconnected, connection.GetState());
 
 			Test(connection, silent.Port);
-			Assert.Equal(MeterConnection.MeterConnectionState.Timeout, connection.ku());
+			Assert.Equal(MeterConnection.MeterConnectionState.Timeout, connection.GetState());
 			Assert.False(connection.IsConnected);
-			connection.dl(true);
+			connection.Disconnect(true);
 
 			Test(connection, "/dev/ttyUSB99");
-			Assert.Equal(MeterConnection.MeterConnectionState.Failed, connection.ku());
-			Assert.False(connection.le());
+			Assert.Equal(MeterConnection.MeterConnectionState.Failed, connection.GetState());
+			Assert.False(connection.IsOpen());
 		}
 	}
 

@@ -19,11 +19,11 @@ public class PersistenceTests
 			form.SetUnitText("db");
 			form.SetStateCounter(200);
 			form.SetStateLevel(210);
-			form.connection.dl(9600);
-			form.connection.dk(7);
-			form.connection.dk(Parity.Odd);
-			form.connection.dk(StopBits.Two);
-			form.connection.dm(100);
+			form.connection.SetBaudRate(9600);
+			form.connection.SetDataBits(7);
+			form.connection.SetParity(Parity.Odd);
+			form.connection.SetStopBits(StopBits.Two);
+			form.connection.SetTickDuration(100);
 			form.gauge.SetColumnHeight(12);
 			form.gauge.SetColumnCount(30);
 			Meter.Click(form, "closeButton_Click");
@@ -36,12 +36,12 @@ public class PersistenceTests
 				Assert.Equal("DB", next.GetUnitText());
 				Assert.Equal(200, next.GetStateCounter());
 				Assert.Equal(210, next.GetStateLevel());
-				Assert.Equal(radio.Port, next.connection.dk());
-				Assert.Equal(9600, next.connection.dl());
-				Assert.Equal(7, next.connection.kt());
-				Assert.Equal(Parity.Odd, next.connection.kr());
-				Assert.Equal(StopBits.Two, next.connection.ks());
-				Assert.Equal(100, next.connection.dm());
+				Assert.Equal(radio.Port, next.connection.GetPortName());
+				Assert.Equal(9600, next.connection.GetBaudRate());
+				Assert.Equal(7, next.connection.GetDataBits());
+				Assert.Equal(Parity.Odd, next.connection.GetParity());
+				Assert.Equal(StopBits.Two, next.connection.GetStopBits());
+				Assert.Equal(100, next.connection.GetTickDuration());
 				Assert.Equal(12, next.gauge.GetColumnHeight());
 				Assert.Equal(30, next.gauge.GetColumnCount());
 			}

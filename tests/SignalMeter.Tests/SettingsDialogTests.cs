@@ -65,7 +65,7 @@ public class SettingsDialogTests
 					Change(dialog);
 					Meter.Click(dialog, "btnOK_Click");
 				});
-				Assert.Equal(150, form.connection.dm());
+				Assert.Equal(150, form.connection.GetTickDuration());
 				Assert.Equal(15, form.audio.GetWindowSeconds());
 				Assert.Equal(10, form.gauge.GetColumnHeight());
 				Assert.Equal(20, form.gauge.GetColumnCount());
@@ -90,7 +90,7 @@ public class SettingsDialogTests
 					Change(dialog);
 					Meter.Click(dialog, "btnCancel_Click");
 				});
-				Assert.Equal(200, form.connection.dm());
+				Assert.Equal(200, form.connection.GetTickDuration());
 				Assert.Equal(5, form.audio.GetWindowSeconds());
 				Assert.Equal(4, form.gauge.GetColumnHeight());
 				Assert.Equal(4, form.gauge.GetColumnCount());

@@ -15,7 +15,7 @@ public class StartTests
 			Assert.False(Meter.Get<Button>(form, "powerButton").Enabled);
 			Assert.False(Meter.Get<Button>(form, "muteButton").Enabled);
 			Assert.True(Meter.Get<Button>(form, "settingsButton").Enabled);
-			Assert.Equal(MeterConnection.MeterConnectionState.Failed, form.connection.ku());
+			Assert.Equal(MeterConnection.MeterConnectionState.Failed, form.connection.GetState());
 			Assert.Equal(26f, form.gauge.GetLevel());
 		}
 	}
@@ -28,7 +28,7 @@ public class StartTests
 			Meter.Settings(radio);
 			using (var form = new MainForm())
 			{
-				Assert.Equal(MeterConnection.MeterConnectionState.Connected, form.connection.ku());
+				Assert.Equal(MeterConnection.MeterConnectionState.Connected, form.connection.GetState());
 				Assert.True(Meter.Get<Button>(form, "powerButton").Enabled);
 				Assert.Equal(60f, form.gauge.GetLevel());
 				Meter.Click(form, "closeButton_Click");

@@ -350,14 +350,14 @@ public sealed class MainForm : Form
             if (connection != null && connection.IsOpen ())
                 connection.Disconnect (true);
 
-            settingsButton.BackgroundImage = SkinImages.cv ();
+            settingsButton.BackgroundImage = SkinImages.SettingsOpen ();
 
             if (settingsDialog is null)
                 settingsDialog = new MainForm2 (this);
             reloadPending = false;
             // Modal. The dialog may set reloadPending while it is open.
             settingsDialog.ShowDialog ();
-            settingsButton.BackgroundImage = SkinImages.cu ();
+            settingsButton.BackgroundImage = SkinImages.Settings ();
             SetDialogState (ToggleState.Off);
 
             // Power and mute stay usable only while the connection is neither disconnected nor
@@ -391,7 +391,7 @@ public sealed class MainForm : Form
         {
             settingsButton.Enabled = false;
             SetPlayState (ToggleState.On);
-            powerButton.BackgroundImage = SkinImages.cx ();
+            powerButton.BackgroundImage = SkinImages.PowerOn ();
 
             if (audio.IsPowered ())
                 audio.StartWindow ();
@@ -440,7 +440,7 @@ public sealed class MainForm : Form
         SetPlayState (ToggleState.Off);
         settingsButton.Enabled = true;
         SetWorkState (WorkState.Stopped);
-        powerButton.BackgroundImage = SkinImages.cw ();
+        powerButton.BackgroundImage = SkinImages.PowerOff ();
         gauge.ResetLevels ();
         gauge.SetLevel (0f);
         audio.ResetLevels ();
@@ -675,28 +675,28 @@ public sealed class MainForm : Form
     {
         if (strSkin == enSkinActive.Classic)
         {
-            this.BackgroundImage = SkinImages.cj ();
+            this.BackgroundImage = SkinImages.Classic ();
             gauge.SetNeedleColor (Color.Black);
             enSkinAc = enSkinActive.Classic;
         }
         else 
         if (strSkin == enSkinActive.Modern)
         {
-            this.BackgroundImage = SkinImages.cl ();
+            this.BackgroundImage = SkinImages.Modern ();
             gauge.SetNeedleColor (Color.AliceBlue);
             enSkinAc = enSkinActive.Modern;
         }
         else 
         if (strSkin == enSkinActive.ClassicB)
         {
-            this.BackgroundImage = SkinImages.ck ();
+            this.BackgroundImage = SkinImages.ClassicB ();
             gauge.SetNeedleColor (Color.Black);
             enSkinAc = enSkinActive.ClassicB;
         }
         else 
         if (strSkin == enSkinActive.ModernB)
         {
-            this.BackgroundImage = SkinImages.cm ();
+            this.BackgroundImage = SkinImages.ModernB ();
             gauge.SetNeedleColor (Color.AliceBlue);
             enSkinAc = enSkinActive.ModernB;
         }
@@ -738,7 +738,7 @@ public sealed class MainForm : Form
     private void MuteOff ()
     {
         SetMuteState (ToggleState.Off);
-        this.muteButton.BackgroundImage = SkinImages.cs ();
+        this.muteButton.BackgroundImage = SkinImages.MuteOff ();
         audio.SetPeakHold (false);
         audio.SetVisible (false);
         if (audio.IsPowered ())
@@ -748,7 +748,7 @@ public sealed class MainForm : Form
     private void MuteOn ()
     {
         SetMuteState (ToggleState.On);
-        this.muteButton.BackgroundImage = SkinImages.ct ();
+        this.muteButton.BackgroundImage = SkinImages.MuteOn ();
         audio.SetPeakHold (true);
         audio.SetVisible (true);
         if (audio.IsPowered ())
@@ -776,7 +776,7 @@ public sealed class MainForm : Form
         // 
         // muteButton
         // 
-        this.muteButton.BackgroundImage = SkinImages.cs ();
+        this.muteButton.BackgroundImage = SkinImages.MuteOff ();
         this.muteButton.Cursor = Cursors.Hand;
         this.muteButton.FlatAppearance.BorderColor = Color.Gray;
         this.muteButton.FlatAppearance.BorderSize = 0;
@@ -792,7 +792,7 @@ public sealed class MainForm : Form
         // 
         // settingsButton
         // 
-        this.settingsButton.BackgroundImage = SkinImages.cu ();
+        this.settingsButton.BackgroundImage = SkinImages.Settings ();
         this.settingsButton.Cursor = Cursors.Hand;
         this.settingsButton.FlatAppearance.BorderColor = Color.Gray;
         this.settingsButton.FlatAppearance.BorderSize = 0;
@@ -808,7 +808,7 @@ public sealed class MainForm : Form
         // 
         // minimizeButton
         // 
-        this.minimizeButton.BackgroundImage = SkinImages.co ();
+        this.minimizeButton.BackgroundImage = SkinImages.Minimize ();
         this.minimizeButton.Cursor = Cursors.Hand;
         this.minimizeButton.FlatAppearance.BorderColor = Color.Gray;
         this.minimizeButton.FlatAppearance.BorderSize = 0;
@@ -824,7 +824,7 @@ public sealed class MainForm : Form
         // 
         // closeButton
         // 
-        this.closeButton.BackgroundImage = SkinImages.cq ();
+        this.closeButton.BackgroundImage = SkinImages.Close ();
         this.closeButton.Cursor = Cursors.Hand;
         this.closeButton.FlatAppearance.BorderColor = Color.Gray;
         this.closeButton.FlatAppearance.BorderSize = 0;
@@ -840,7 +840,7 @@ public sealed class MainForm : Form
         // 
         // powerButton
         // 
-        this.powerButton.BackgroundImage = SkinImages.cw ();
+        this.powerButton.BackgroundImage = SkinImages.PowerOff ();
         this.powerButton.Cursor = Cursors.Hand;
         this.powerButton.FlatAppearance.BorderColor = Color.Gray;
         this.powerButton.FlatAppearance.BorderSize = 0;
@@ -868,7 +868,7 @@ public sealed class MainForm : Form
         // 
         this.AutoScaleDimensions = new SizeF (6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
-        this.BackgroundImage = SkinImages.cj ();
+        this.BackgroundImage = SkinImages.Classic ();
         this.ClientSize = new Size (263, 197);
         this.Controls.Add (this.powerButton);
         this.Controls.Add (this.closeButton);

@@ -32,62 +32,62 @@ internal sealed class SkinImages
 		}
 	}
 
-	internal static Bitmap cj()
+	internal static Bitmap Classic()
 	{
 		return (Bitmap)ResourceManager.GetObject("Classic", resourceCulture);
 	}
 
-	internal static Bitmap ck()
+	internal static Bitmap ClassicB()
 	{
 		return (Bitmap)ResourceManager.GetObject("ClassicB", resourceCulture);
 	}
 
-	internal static Bitmap cl()
+	internal static Bitmap Modern()
 	{
 		return (Bitmap)ResourceManager.GetObject("Modern", resourceCulture);
 	}
 
-	internal static Bitmap cm()
+	internal static Bitmap ModernB()
 	{
 		return (Bitmap)ResourceManager.GetObject("ModernB", resourceCulture);
 	}
 
-	internal static Bitmap co()
+	internal static Bitmap Minimize()
 	{
 		return (Bitmap)ResourceManager.GetObject("Minimize", resourceCulture);
 	}
 
-	internal static Bitmap cq()
+	internal static Bitmap Close()
 	{
 		return (Bitmap)ResourceManager.GetObject("Close", resourceCulture);
 	}
 
-	internal static Bitmap cs()
+	internal static Bitmap MuteOff()
 	{
 		return (Bitmap)ResourceManager.GetObject("MuteOff", resourceCulture);
 	}
 
-	internal static Bitmap ct()
+	internal static Bitmap MuteOn()
 	{
 		return (Bitmap)ResourceManager.GetObject("MuteOn", resourceCulture);
 	}
 
-	internal static Bitmap cu()
+	internal static Bitmap Settings()
 	{
 		return (Bitmap)ResourceManager.GetObject("Settings", resourceCulture);
 	}
 
-	internal static Bitmap cv()
+	internal static Bitmap SettingsOpen()
 	{
 		return (Bitmap)ResourceManager.GetObject("SettingsOpen", resourceCulture);
 	}
 
-	internal static Bitmap cw()
+	internal static Bitmap PowerOff()
 	{
 		return (Bitmap)ResourceManager.GetObject("PowerOff", resourceCulture);
 	}
 
-	internal static Bitmap cx()
+	internal static Bitmap PowerOn()
 	{
 		return (Bitmap)ResourceManager.GetObject("PowerOn", resourceCulture);
 	}

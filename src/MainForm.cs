@@ -85,8 +85,8 @@ public sealed class MainForm : Form
     /// <summary>
     /// Despite their names, these two fields back GetTitleText and GetUnitText.
     /// </summary>
-    private string logger32PORT = StringResolver.ei (-196672868);
-    private string logger32IP = StringResolver.ei (-196672887);
+    private string logger32PORT = StringResolver.Resolve (-196672868);
+    private string logger32IP = StringResolver.Resolve (-196672887);
     public bool autoStart = true;
     public string registryRoot = string.Empty;
 
@@ -105,7 +105,7 @@ public sealed class MainForm : Form
         InitializeComponent ();
 
         // registryRoot must be set before FirstInitialization, which loads the settings from it.
-        registryRoot = StringResolver.ei (-196672890) + Application.ProductName;
+        registryRoot = StringResolver.Resolve (-196672890) + Application.ProductName;
         FirstInitialization ();
     }
 
@@ -416,7 +416,7 @@ public sealed class MainForm : Form
         switch (workState)
         {
             case WorkState.Running:
-                connection.Send (strTemp + StringResolver.ei (-196672861));
+                connection.Send (strTemp + StringResolver.Resolve (-196672861));
                 break;
 
             case WorkState.Stopped:
@@ -531,7 +531,7 @@ public sealed class MainForm : Form
         string strCodW;
         try
         {
-            if (intLenW >= 5 && strW.StartsWith (StringResolver.ei (-196672816)))
+            if (intLenW >= 5 && strW.StartsWith (StringResolver.Resolve (-196672816)))
             {
                 strLinesW = strW.Split (';');
                 foreach (string lin in strLinesW)
@@ -541,7 +541,7 @@ public sealed class MainForm : Form
                     // throws, which gives false.
                     intKind = Int32.Parse (lin.Substring (4, 1));
                     strCodW = lin.Substring (0, 4);
-                    if (strCodW == StringResolver.ei (-196672823))
+                    if (strCodW == StringResolver.Resolve (-196672823))
                     {
                         string [] lined = lin.Split (' ');
                         // For this code, the value ends at the first space after character 5.
@@ -561,7 +561,7 @@ public sealed class MainForm : Form
                                 break;
                         }
                     }
-                    else if (strCodW == StringResolver.ei (-196672828))
+                    else if (strCodW == StringResolver.Resolve (-196672828))
                     {
                         bTemp = gauge.ReadLevel (lin.Substring (5, lin.Length - 5));
                         if (bTemp)
@@ -594,43 +594,43 @@ public sealed class MainForm : Form
         RegistryKey st = Registry.CurrentUser;
         string ST = registryRoot;
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672790));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672790));
         if (strReg == string.Empty)
             SetSkin (enSkinActive.Classic);
         else
             SetSkin ((enSkinActive) Enum.Parse (typeof (enSkinActive), strReg));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672997));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672997));
         if (strReg == string.Empty)
             SetPosX (mxPosX);
         else
             SetPosX (Int32.Parse (strReg));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196673010));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196673010));
         if (strReg == string.Empty)
             SetPosY (myPosY);
         else
             SetPosY (Int32.Parse (strReg));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672975));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672975));
         if (strReg == string.Empty)
             SetStateCounter (siXLoc);
         else
             SetStateCounter (Int32.Parse (strReg));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672987));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672987));
         if (strReg == string.Empty)
             SetStateLevel (siYLoc);
         else
             SetStateLevel (Int32.Parse (strReg));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672951));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672951));
         if (strReg == string.Empty)
             SetTitleText (logger32PORT);
         else
             SetTitleText (strReg);
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672904));
+        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672904));
         if (strReg == string.Empty)
             SetUnitText (logger32IP);
         else
@@ -646,13 +646,13 @@ public sealed class MainForm : Form
     {
         RegistryKey Reg = Registry.CurrentUser;
         string ST = registryRoot;
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672790), GetSkin ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672997), GetPosX ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196673010), GetPosY ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672975), GetStateCounter ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672987), GetStateLevel ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672951), GetTitleText ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.ei (-196672769), StringResolver.ei (-196672904), GetUnitText ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672790), GetSkin ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672997), GetPosX ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196673010), GetPosY ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672975), GetStateCounter ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672987), GetStateLevel ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672951), GetTitleText ());
+        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672904), GetUnitText ());
     }
 
     /// <summary>
@@ -784,7 +784,7 @@ public sealed class MainForm : Form
         this.muteButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
         this.muteButton.FlatStyle = FlatStyle.Flat;
         this.muteButton.Location = new Point (46, 145);
-        this.muteButton.Name = StringResolver.ei (-196672906);
+        this.muteButton.Name = StringResolver.Resolve (-196672906);
         this.muteButton.Size = new Size (38, 32);
         this.muteButton.TabIndex = 3;
         this.muteButton.UseVisualStyleBackColor = true;
@@ -800,7 +800,7 @@ public sealed class MainForm : Form
         this.settingsButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
         this.settingsButton.FlatStyle = FlatStyle.Flat;
         this.settingsButton.Location = new Point (137, 145);
-        this.settingsButton.Name = StringResolver.ei (-196672924);
+        this.settingsButton.Name = StringResolver.Resolve (-196672924);
         this.settingsButton.Size = new Size (38, 32);
         this.settingsButton.TabIndex = 4;
         this.settingsButton.UseVisualStyleBackColor = true;
@@ -816,7 +816,7 @@ public sealed class MainForm : Form
         this.minimizeButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
         this.minimizeButton.FlatStyle = FlatStyle.Flat;
         this.minimizeButton.Location = new Point (178, 145);
-        this.minimizeButton.Name = StringResolver.ei (-196672621);
+        this.minimizeButton.Name = StringResolver.Resolve (-196672621);
         this.minimizeButton.Size = new Size (38, 32);
         this.minimizeButton.TabIndex = 5;
         this.minimizeButton.UseVisualStyleBackColor = true;
@@ -832,7 +832,7 @@ public sealed class MainForm : Form
         this.closeButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
         this.closeButton.FlatStyle = FlatStyle.Flat;
         this.closeButton.Location = new Point (219, 145);
-        this.closeButton.Name = StringResolver.ei (-196672636);
+        this.closeButton.Name = StringResolver.Resolve (-196672636);
         this.closeButton.Size = new Size (38, 32);
         this.closeButton.TabIndex = 6;
         this.closeButton.UseVisualStyleBackColor = true;
@@ -848,7 +848,7 @@ public sealed class MainForm : Form
         this.powerButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
         this.powerButton.FlatStyle = FlatStyle.Flat;
         this.powerButton.Location = new Point (5, 145);
-        this.powerButton.Name = StringResolver.ei (-196672590);
+        this.powerButton.Name = StringResolver.Resolve (-196672590);
         this.powerButton.Size = new Size (38, 32);
         this.powerButton.TabIndex = 7;
         this.powerButton.UseVisualStyleBackColor = true;
@@ -859,7 +859,7 @@ public sealed class MainForm : Form
         this.SignalMeterPanel.BackColor = Color.Transparent;
         this.SignalMeterPanel.ForeColor = Color.Transparent;
         this.SignalMeterPanel.Location = new Point (6, 23);
-        this.SignalMeterPanel.Name = StringResolver.ei (-196672607);
+        this.SignalMeterPanel.Name = StringResolver.Resolve (-196672607);
         this.SignalMeterPanel.Size = new Size (250, 114);
         this.SignalMeterPanel.TabIndex = 0;
         this.SignalMeterPanel.Paint += new PaintEventHandler (this.SignalMeterPanel_PaintEventHandler);
@@ -878,10 +878,10 @@ public sealed class MainForm : Form
         this.Controls.Add (this.SignalMeterPanel);
         this.DoubleBuffered = true;
         this.FormBorderStyle = FormBorderStyle.None;
-        this.Icon = (Icon) resources.GetObject (StringResolver.ei (-196672560));
-        this.Name = StringResolver.ei (-196672575);
+        this.Icon = (Icon) resources.GetObject (StringResolver.Resolve (-196672560));
+        this.Name = StringResolver.Resolve (-196672575);
         this.StartPosition = FormStartPosition.Manual;
-        this.Text = StringResolver.ei (-196672513);
+        this.Text = StringResolver.Resolve (-196672513);
         this.TopMost = true;
         this.MouseDown += new MouseEventHandler (this.Panel1_MouseDown);
         this.ResumeLayout (false);

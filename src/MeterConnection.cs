@@ -11,7 +11,7 @@ internal sealed partial class MeterConnection
 
 	SerialPort serialPort;
 
-	private string portName = StringResolver.ei(-196672713);
+	private string portName = StringResolver.Resolve(-196672713);
 
 	/// <summary>
 	/// Defaults give 57600 baud, 8 data bits, even parity and one stop bit; the radio must use the
@@ -143,7 +143,7 @@ internal sealed partial class MeterConnection
 		}
 		try
 		{
-			string answer = Ask(StringResolver.ei(-196672861));
+			string answer = Ask(StringResolver.Resolve(-196672861));
 			state = MeterConnectionState.Connected;
 			IsConnected = true;
 			mainForm.ProcessMessage(answer);

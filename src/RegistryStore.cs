@@ -29,7 +29,7 @@ public sealed partial class RegistryStore
 	{
 		RegistryKey key = root;
 		// The path joins subkey and child with a separator; only Ok or NotFound can come back.
-		key = key.OpenSubKey(subkey + StringResolver.ei(-196673206) + child);
+		key = key.OpenSubKey(subkey + StringResolver.Resolve(-196673206) + child);
 		if (key == null)
 		{
 			return RegistryStatus.NotFound;
@@ -72,7 +72,7 @@ public sealed partial class RegistryStore
 
 	private static void SetNestedValue(RegistryKey root, string subkey, string child, string valueName, string value)
 	{
-		string path = subkey + StringResolver.ei(-196673206) + child;
+		string path = subkey + StringResolver.Resolve(-196673206) + child;
 		RegistryKey key = root.OpenSubKey(path, true);
 		if (key == null)
 		{
@@ -104,7 +104,7 @@ public sealed partial class RegistryStore
 
 	private static string ReadNestedValue(RegistryKey root, string subkey, string child, string valueName)
 	{
-		string result = subkey + StringResolver.ei(-196673206) + child;
+		string result = subkey + StringResolver.Resolve(-196673206) + child;
 		RegistryKey key = root.OpenSubKey(result);
 		if (key == null)
 		{

@@ -44,7 +44,7 @@ static class Meter
 	/// The registry key under which the program keeps its settings. Its product name is read from
 	/// the program's assembly, as Mono does for a form when there is no entry assembly.
 	/// </summary>
-	public static readonly string Root = StringResolver.ei(-196672890) + typeof(MainForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+	public static readonly string Root = StringResolver.Resolve(-196672890) + typeof(MainForm).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
 
 	/// <summary>Forgets every setting, then stores the pairs given (name, value, ...).</summary>
 	public static void Settings(params string[] pairs)

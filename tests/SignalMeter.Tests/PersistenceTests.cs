@@ -52,7 +52,7 @@ public class PersistenceTests
 	public void ASkinFromTheRegistryAloneIsApplied()
 	{
 		Meter.Settings();
-		RegistryStore.WriteNestedRegistryValue(Registry.CurrentUser, Meter.Root, StringResolver.ei(-196672769), StringResolver.ei(-196672790), "ModernB");
+		RegistryStore.WriteNestedRegistryValue(Registry.CurrentUser, Meter.Root, StringResolver.Resolve(-196672769), StringResolver.Resolve(-196672790), "ModernB");
 		using (var form = new MainForm())
 		{
 			Assert.Equal(MainForm.enSkinActive.ModernB, form.GetSkin());

@@ -66,7 +66,7 @@ public sealed class MainForm : Form
     private ToggleState playState;
     private ToggleState muteState;
     private WorkState workState;
-    private enSkinActive enSkinAc;
+    private enSkinActive activeSkin;
     public bool isLoaded;
     private Timer refreshTimer;
     private string decimalSeparator;
@@ -77,16 +77,13 @@ public sealed class MainForm : Form
     /// These defaults apply when the registry has no stored value, because loading falls back to
     /// the current field.
     /// </summary>
-    private int mxPosX = 10;
-    private int myPosY = 10;
-    private int siXLoc = 10;
-    private int siYLoc = 10;
+    private int posX = 10;
+    private int posY = 10;
+    private int dialogPosX = 10;
+    private int dialogPosY = 10;
 
-    /// <summary>
-    /// Despite their names, these two fields back GetTitleText and GetUnitText.
-    /// </summary>
-    private string logger32PORT = StringResolver.Resolve (-196672868);
-    private string logger32IP = StringResolver.Resolve (-196672887);
+    private string titleText = StringResolver.Resolve (-196672868);
+    private string unitText = StringResolver.Resolve (-196672887);
     public bool autoStart = true;
     public string registryRoot = string.Empty;
 
@@ -192,7 +189,7 @@ public sealed class MainForm : Form
 
     public enSkinActive GetSkin ()
     {
-        return enSkinAc;
+        return activeSkin;
     }
 
     /// <summary>
@@ -200,73 +197,73 @@ public sealed class MainForm : Form
     /// </summary>
     public void SetSkin (enSkinActive value)
     {
-        if (enSkinAc != value)
+        if (activeSkin != value)
         {
-            Skinmethod (value);
-            enSkinAc = value;
+            ApplySkin (value);
+            activeSkin = value;
         }
     }
 
     public int GetPosX ()
     {
-        return mxPosX;
+        return posX;
     }
 
     public void SetPosX (int value)
     {
-        mxPosX = value;
+        posX = value;
     }
 
     public int GetPosY ()
     {
-        return myPosY;
+        return posY;
     }
 
     public void SetPosY (int value)
     {
-        myPosY = value;
+        posY = value;
     }
 
-    public int GetStateCounter ()
+    public int GetDialogPosX ()
     {
-        return siXLoc;
+        return dialogPosX;
     }
 
-    public void SetStateCounter (int value)
+    public void SetDialogPosX (int value)
     {
-        siXLoc = value;
+        dialogPosX = value;
     }
 
-    public int GetStateLevel ()
+    public int GetDialogPosY ()
     {
-        return siYLoc;
+        return dialogPosY;
     }
 
-    public void SetStateLevel (int value)
+    public void SetDialogPosY (int value)
     {
-        siYLoc = value;
+        dialogPosY = value;
     }
 
     public string GetTitleText ()
     {
-        return logger32PORT;
+        return titleText;
     }
 
     public void SetTitleText (string value)
     {
         // The value is stored in upper case and is saved to the registry that way. A null value
         // throws.
-        logger32PORT = value.ToUpper ();
+        titleText = value.ToUpper ();
     }
 
     public string GetUnitText ()
     {
-        return logger32IP;
+        return unitText;
     }
 
     public void SetUnitText (string value)
     {
-        logger32IP = value.ToUpper ();
+        unitText = value.ToUpper ();
     }
     #endregion
 
@@ -297,7 +294,7 @@ public sealed class MainForm : Form
     /// non-client left-button press on the caption, which lets a left-drag anywhere on the form
     /// move the window.
     /// </summary>
-    private void Panel1_MouseDown (object sender, MouseEventArgs e)
+    private void MainForm_MouseDown (object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
         {
@@ -308,7 +305,7 @@ public sealed class MainForm : Form
 
     private void closeButton_Click (object sender, EventArgs e)
     {
-        // The position must be captured before ReleaseDataMemory, which writes it to the registry.
+        // The position must be captured before SaveSettings, which writes it to the registry.
         SetPosX (Location.X);
         SetPosY (Location.Y);
 
@@ -318,7 +315,7 @@ public sealed class MainForm : Form
         ticker.Stop ();
         refreshTimer.Stop ();
 
-        ReleaseDataMemory ();
+        SaveSettings ();
         Close ();
     }
 
@@ -373,10 +370,10 @@ public sealed class MainForm : Form
                 muteButton.Enabled = true;
             }
 
-            // A pending reload saves the settings and releases the connection and gauge data.
+            // A pending reload saves the settings, which also closes the connection.
             if (reloadPending)
             {
-                ReleaseDataMemory ();
+                SaveSettings ();
                 reloadPending = false;
             }
         }
@@ -411,12 +408,10 @@ public sealed class MainForm : Form
 
     private void UpdateDisplay ()
     {
-        string strTemp = string.Empty;
-
         switch (workState)
         {
             case WorkState.Running:
-                connection.Send (strTemp + StringResolver.Resolve (-196672861));
+                connection.Send (StringResolver.Resolve (-196672861));
                 break;
 
             case WorkState.Stopped:
@@ -449,7 +444,7 @@ public sealed class MainForm : Form
 
     private void InitializeDevices ()
     {
-        loadRegistrySettings ();
+        LoadRegistrySettings ();
         gauge.LoadSettings ();
         audio.ResetLevels ();
 
@@ -522,58 +517,57 @@ public sealed class MainForm : Form
     /// entry, characters 0–3 are a code and character 4 is the kind. The value starts at character
     /// 5. Any exception gives false.
     /// </summary>
-    private bool ParseMessage (string strW)
+    private bool ParseMessage (string message)
     {
-        bool bTemp = false;
-        int intLenW = strW.Length;
-        string [] strLinesW;
-        int intKind;
-        string strCodW;
+        bool handled = false;
+        string [] entries;
+        int kind;
+        string code;
         try
         {
-            if (intLenW >= 5 && strW.StartsWith (StringResolver.Resolve (-196672816)))
+            if (message.Length >= 5 && message.StartsWith (StringResolver.Resolve (-196672816)))
             {
-                strLinesW = strW.Split (';');
-                foreach (string lin in strLinesW)
+                entries = message.Split (';');
+                foreach (string entry in entries)
                 {
-                    if (lin.Length < 4) return false;
+                    if (entry.Length < 4) return false;
                     // Only kinds 0 and 1 are handled. Other digits are skipped, and a non-digit
                     // throws, which gives false.
-                    intKind = Int32.Parse (lin.Substring (4, 1));
-                    strCodW = lin.Substring (0, 4);
-                    if (strCodW == StringResolver.Resolve (-196672823))
+                    kind = Int32.Parse (entry.Substring (4, 1));
+                    code = entry.Substring (0, 4);
+                    if (code == StringResolver.Resolve (-196672823))
                     {
-                        string [] lined = lin.Split (' ');
+                        string [] words = entry.Split (' ');
                         // For this code, the value ends at the first space after character 5.
-                        string stValue = lined [0].Substring (5, lined [0].Length - 5);
-                        switch ((MessageKind) intKind)
+                        string value = words [0].Substring (5, words [0].Length - 5);
+                        switch ((MessageKind) kind)
                         {
                             case MessageKind.Primary:
                             case MessageKind.Secondary:
-                                bTemp = gauge.ReadLevel (stValue);
-                                if (bTemp)
+                                handled = gauge.ReadLevel (value);
+                                if (handled)
                                     audio.RaiseLevel (gauge.GetLevel ());
                                 // Any entry with a recognised code marks the message handled, even
                                 // if the gauge rejected the value.
-                                bTemp = true;
+                                handled = true;
                                 break;
                             default:
                                 break;
                         }
                     }
-                    else if (strCodW == StringResolver.Resolve (-196672828))
+                    else if (code == StringResolver.Resolve (-196672828))
                     {
-                        bTemp = gauge.ReadLevel (lin.Substring (5, lin.Length - 5));
-                        if (bTemp)
+                        handled = gauge.ReadLevel (entry.Substring (5, entry.Length - 5));
+                        if (handled)
                         {
                             audio.RaiseLevel (gauge.GetPeakLevel ());
                         }
 
-                        bTemp = true;
+                        handled = true;
                     }
                 }
 
-                return bTemp;
+                return handled;
             }
 
             return false;
@@ -588,77 +582,74 @@ public sealed class MainForm : Form
     /// Each value falls back to the current field when it is empty. A stored skin name or number
     /// that fails to parse throws from Enum.Parse or Int32.Parse.
     /// </summary>
-    private void loadRegistrySettings ()
+    private void LoadRegistrySettings ()
     {
-        string strReg = string.Empty;
-        RegistryKey st = Registry.CurrentUser;
-        string ST = registryRoot;
+        string value = string.Empty;
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672790));
-        if (strReg == string.Empty)
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672790));
+        if (value == string.Empty)
             SetSkin (enSkinActive.Classic);
         else
-            SetSkin ((enSkinActive) Enum.Parse (typeof (enSkinActive), strReg));
+            SetSkin ((enSkinActive) Enum.Parse (typeof (enSkinActive), value));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672997));
-        if (strReg == string.Empty)
-            SetPosX (mxPosX);
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672997));
+        if (value == string.Empty)
+            SetPosX (posX);
         else
-            SetPosX (Int32.Parse (strReg));
+            SetPosX (Int32.Parse (value));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196673010));
-        if (strReg == string.Empty)
-            SetPosY (myPosY);
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196673010));
+        if (value == string.Empty)
+            SetPosY (posY);
         else
-            SetPosY (Int32.Parse (strReg));
+            SetPosY (Int32.Parse (value));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672975));
-        if (strReg == string.Empty)
-            SetStateCounter (siXLoc);
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672975));
+        if (value == string.Empty)
+            SetDialogPosX (dialogPosX);
         else
-            SetStateCounter (Int32.Parse (strReg));
+            SetDialogPosX (Int32.Parse (value));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672987));
-        if (strReg == string.Empty)
-            SetStateLevel (siYLoc);
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672987));
+        if (value == string.Empty)
+            SetDialogPosY (dialogPosY);
         else
-            SetStateLevel (Int32.Parse (strReg));
+            SetDialogPosY (Int32.Parse (value));
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672951));
-        if (strReg == string.Empty)
-            SetTitleText (logger32PORT);
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672951));
+        if (value == string.Empty)
+            SetTitleText (titleText);
         else
-            SetTitleText (strReg);
+            SetTitleText (value);
 
-        strReg = RegistryStore.ReadNestedRegistryString (st, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672904));
-        if (strReg == string.Empty)
-            SetUnitText (logger32IP);
+        value = RegistryStore.ReadNestedRegistryString (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672904));
+        if (value == string.Empty)
+            SetUnitText (unitText);
         else
-            SetUnitText (strReg);
+            SetUnitText (value);
 
         return;
     }
 
     /// <summary>
-    /// Must write the same section and value names that loadRegistrySettings reads.
+    /// Must write the same section and value names that LoadRegistrySettings reads.
     /// </summary>
     private void CommitRegistrySettings ()
     {
-        RegistryKey Reg = Registry.CurrentUser;
-        string ST = registryRoot;
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672790), GetSkin ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672997), GetPosX ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196673010), GetPosY ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672975), GetStateCounter ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672987), GetStateLevel ().ToString ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672951), GetTitleText ());
-        RegistryStore.WriteNestedRegistryValue (Reg, ST, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672904), GetUnitText ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672790), GetSkin ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672997), GetPosX ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196673010), GetPosY ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672975), GetDialogPosX ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672987), GetDialogPosY ().ToString ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672951), GetTitleText ());
+        RegistryStore.WriteNestedRegistryValue (Registry.CurrentUser, registryRoot, StringResolver.Resolve (-196672769), StringResolver.Resolve (-196672904), GetUnitText ());
     }
 
     /// <summary>
-    /// Settings are committed before the connection and gauge are released.
+    /// The form's settings are committed before the connection's and the gauge's; saving the
+    /// connection's settings also closes it.
     /// </summary>
-    private void ReleaseDataMemory ()
+    private void SaveSettings ()
     {
         CommitRegistrySettings ();
         connection.SaveSettings ();
@@ -671,34 +662,34 @@ public sealed class MainForm : Form
     /// An unknown value leaves the skin unchanged. The B variants use the same gauge colours as
     /// their base skins, with different backgrounds.
     /// </summary>
-    private void Skinmethod (enSkinActive strSkin)
+    private void ApplySkin (enSkinActive skin)
     {
-        if (strSkin == enSkinActive.Classic)
+        if (skin == enSkinActive.Classic)
         {
             this.BackgroundImage = SkinImages.Classic ();
             gauge.SetNeedleColor (Color.Black);
-            enSkinAc = enSkinActive.Classic;
+            activeSkin = enSkinActive.Classic;
         }
         else 
-        if (strSkin == enSkinActive.Modern)
+        if (skin == enSkinActive.Modern)
         {
             this.BackgroundImage = SkinImages.Modern ();
             gauge.SetNeedleColor (Color.AliceBlue);
-            enSkinAc = enSkinActive.Modern;
+            activeSkin = enSkinActive.Modern;
         }
         else 
-        if (strSkin == enSkinActive.ClassicB)
+        if (skin == enSkinActive.ClassicB)
         {
             this.BackgroundImage = SkinImages.ClassicB ();
             gauge.SetNeedleColor (Color.Black);
-            enSkinAc = enSkinActive.ClassicB;
+            activeSkin = enSkinActive.ClassicB;
         }
         else 
-        if (strSkin == enSkinActive.ModernB)
+        if (skin == enSkinActive.ModernB)
         {
             this.BackgroundImage = SkinImages.ModernB ();
             gauge.SetNeedleColor (Color.AliceBlue);
-            enSkinAc = enSkinActive.ModernB;
+            activeSkin = enSkinActive.ModernB;
         }
     }
 
@@ -883,7 +874,7 @@ public sealed class MainForm : Form
         this.StartPosition = FormStartPosition.Manual;
         this.Text = StringResolver.Resolve (-196672513);
         this.TopMost = true;
-        this.MouseDown += new MouseEventHandler (this.Panel1_MouseDown);
+        this.MouseDown += new MouseEventHandler (this.MainForm_MouseDown);
         this.ResumeLayout (false);
     }
 }

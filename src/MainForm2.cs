@@ -99,7 +99,7 @@ public sealed class MainForm2 : Form
 		this.initializing = false;
 		// The window position is read from the same two values that ApplySettings writes back on
 		// OK.
-		base.Location = new System.Drawing.Point(this.mainForm.GetStateCounter(), this.mainForm.GetStateLevel());
+		base.Location = new System.Drawing.Point(this.mainForm.GetDialogPosX(), this.mainForm.GetDialogPosY());
 		this.Text = "Preferences - " + Application.ProductName;
 		// Setting Value outside 10 to 200 throws, since the designer limits the control to that
 		// range. Both spinners load only here, so a tab change keeps their unsaved edits.
@@ -276,8 +276,8 @@ public sealed class MainForm2 : Form
 		this.mainForm.audio.SetWindowSteps((int)this.nmcLPs.Value);
 		this.mainForm.gauge.SetColumnHeight(this.heights[0]);
         this.mainForm.gauge.SetColumnCount(this.columnCounts[0]);
-        this.mainForm.SetStateCounter(base.Location.X);
-        this.mainForm.SetStateLevel(base.Location.Y);
+        this.mainForm.SetDialogPosX(base.Location.X);
+        this.mainForm.SetDialogPosY(base.Location.Y);
         // Set last, after every value has been handed to the main form.
         this.mainForm.reloadPending = true;
     }

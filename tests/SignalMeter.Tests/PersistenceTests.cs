@@ -17,8 +17,8 @@ public class PersistenceTests
 			form.Location = new Point(120, 130);
 			form.SetTitleText("com7");
 			form.SetUnitText("db");
-			form.SetStateCounter(200);
-			form.SetStateLevel(210);
+			form.SetDialogPosX(200);
+			form.SetDialogPosY(210);
 			form.connection.SetBaudRate(9600);
 			form.connection.SetDataBits(7);
 			form.connection.SetParity(Parity.Odd);
@@ -34,8 +34,8 @@ public class PersistenceTests
 				Assert.Equal(new Point(120, 130), next.DesktopLocation);
 				Assert.Equal("COM7", next.GetTitleText());
 				Assert.Equal("DB", next.GetUnitText());
-				Assert.Equal(200, next.GetStateCounter());
-				Assert.Equal(210, next.GetStateLevel());
+				Assert.Equal(200, next.GetDialogPosX());
+				Assert.Equal(210, next.GetDialogPosY());
 				Assert.Equal(radio.Port, next.connection.GetPortName());
 				Assert.Equal(9600, next.connection.GetBaudRate());
 				Assert.Equal(7, next.connection.GetDataBits());
@@ -69,7 +69,7 @@ public class PersistenceTests
 			Meter.Click(form, "minimizeButton_Click");
 			Assert.Equal(FormWindowState.Minimized, form.WindowState);
 			form.Show();
-			Meter.Call(form, "Panel1_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Meter.Call(form, "MainForm_MouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 			Assert.False(form.IsDisposed);
 		}
 	}

@@ -17,7 +17,7 @@ public sealed class MainForm2 : Form
     private System.Windows.Forms.Button btnCancel;
     private System.Windows.Forms.TabPage tabDebug;
     private System.Windows.Forms.TextBox txtDebug;
-    private System.Windows.Forms.TabPage ppGUI;
+    private System.Windows.Forms.TabPage tabSettings;
     private System.Windows.Forms.GroupBox gbSkins;
     private System.Windows.Forms.RadioButton modernBlack;
     private System.Windows.Forms.RadioButton classicBlack;
@@ -26,22 +26,22 @@ public sealed class MainForm2 : Form
     private System.Windows.Forms.GroupBox grpBarIncrement;
     private System.Windows.Forms.Label lblNoOfCols;
     private System.Windows.Forms.TrackBar trkNoOfCols;
-    private System.Windows.Forms.Label lblChosenValue;
+    private System.Windows.Forms.Label lblVolume;
     private System.Windows.Forms.Label lblHeight;
-    private System.Windows.Forms.Label lblSNo;
+    private System.Windows.Forms.Label lblSize;
     private System.Windows.Forms.TrackBar trkHeight;
     private System.Windows.Forms.GroupBox gbMode;
-    private System.Windows.Forms.Label lblTickDuration;
+    private System.Windows.Forms.Label lblSeconds;
     private System.Windows.Forms.Label lblMode;
     private System.Windows.Forms.NumericUpDown nmcLPs;
     private System.Windows.Forms.TabPage tabMsr;
     private System.Windows.Forms.TextBox txtStatus;
     private System.Windows.Forms.GroupBox gbSerialPortSettings;
-    private System.Windows.Forms.Label lblSerialPortSettings1;
+    private System.Windows.Forms.Label lblTickDuration;
     private System.Windows.Forms.NumericUpDown nmcTickDuration;
-    private System.Windows.Forms.Label lblSerialPortSettings3;
+    private System.Windows.Forms.Label lblParity;
     private System.Windows.Forms.ComboBox cmbStopBits;
-    private System.Windows.Forms.Label lblSerialPortSettings2;
+    private System.Windows.Forms.Label lblStopBits;
     private System.Windows.Forms.ComboBox cmbParity;
     private System.Windows.Forms.Label lblCommPorts;
     private System.Windows.Forms.ComboBox cmbDataBits;
@@ -51,13 +51,13 @@ public sealed class MainForm2 : Form
     private System.Windows.Forms.ComboBox cmbBaudRates;
     private System.Windows.Forms.TabPage tabAbout;
     private System.Windows.Forms.LinkLabel linkLabel1;
-    private System.Windows.Forms.Label label13;
-    private System.Windows.Forms.Label lblCurMaxSNoBar;
-    private System.Windows.Forms.Label lblCurMaxSNo;
+    private System.Windows.Forms.Label lblBuild;
+    private System.Windows.Forms.Label lblBuildDate;
+    private System.Windows.Forms.Label lblCopyright;
     private System.Windows.Forms.Label lblProductName;
-    private System.Windows.Forms.Label lblTitle;
-    private System.Windows.Forms.Label lblEdition;
-    private System.Windows.Forms.Label lblForSaleFor;
+    private System.Windows.Forms.Label lblAuthor;
+    private System.Windows.Forms.Label lblVersion;
+    private System.Windows.Forms.Label lblVersionNumber;
     private System.Windows.Forms.PictureBox pictureBox1;
     private System.Windows.Forms.TabControl tabControl1;
 
@@ -103,7 +103,7 @@ public sealed class MainForm2 : Form
 		this.Text = "Preferences - " + Application.ProductName;
 		// Setting Value outside 10 to 200 throws, since the designer limits the control to that
 		// range. Both spinners load only here, so a tab change keeps their unsaved edits.
-		this.nmcTickDuration.Value = (decimal)this.mainForm.connection.GetTickDuration();
+		this.nmcTickDuration.Value = this.mainForm.connection.GetTickDuration();
 		// GetWindowSeconds() is the window in seconds, five for each step of the spinner.
 		this.nmcLPs.Value = this.mainForm.audio.GetWindowSeconds() / 5;
 		LoadPortSettings();
@@ -111,7 +111,7 @@ public sealed class MainForm2 : Form
 
 	private void ShowProductInfo()
 	{
-		this.lblForSaleFor.Text = Application.ProductVersion;
+		this.lblVersionNumber.Text = Application.ProductVersion;
 		this.lblProductName.Text = Application.ProductName;
 	}
 
@@ -259,16 +259,16 @@ public sealed class MainForm2 : Form
         }
 		if (this.cmbDataBits.SelectedIndex >= 0)
         {
-            this.mainForm.connection.SetDataBits((int.Parse(this.cmbDataBits.Text)));
+            this.mainForm.connection.SetDataBits(int.Parse(this.cmbDataBits.Text));
         }
 		if (this.cmbStopBits.SelectedIndex >= 0)
 		{
 			// The combo items match the member names of the enums, so Enum.Parse can read them.
-			this.mainForm.connection.SetStopBits((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text.ToString()));
+			this.mainForm.connection.SetStopBits((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text));
 		}
 		if (this.cmbParity.SelectedIndex >= 0)
 		{
-			this.mainForm.connection.SetParity((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text.ToString()));
+			this.mainForm.connection.SetParity((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text));
 		}
 
 		this.mainForm.connection.SetTickDuration((int)this.nmcTickDuration.Value);
@@ -309,21 +309,21 @@ public sealed class MainForm2 : Form
     }
 	private void cmbBaudRates_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.SetBaudRate((int.Parse(this.cmbBaudRates.Text)));
+		this.connection.SetBaudRate(int.Parse(this.cmbBaudRates.Text));
 	}
 
 	private void cmbDataBits_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.SetDataBits((int.Parse(this.cmbDataBits.Text)));
+		this.connection.SetDataBits(int.Parse(this.cmbDataBits.Text));
 	}
 
 	private void cmbStopBits_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.SetStopBits(((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text.ToString())));
+		this.connection.SetStopBits((StopBits)Enum.Parse(typeof(StopBits), this.cmbStopBits.Text));
 	}
 	private void cmbParity_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		this.connection.SetParity(((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text.ToString())));
+		this.connection.SetParity((Parity)Enum.Parse(typeof(Parity), this.cmbParity.Text));
 	}
 
 	private void LoadTrackBars()
@@ -372,16 +372,16 @@ public sealed class MainForm2 : Form
     {
         // While allowTabChange is false, the selection is forced back to the settings tab.
         // Otherwise every tab change reloads the port and display settings and tests the link again.
-        if (this.tabControl1.SelectedTab != ppGUI && !this.allowTabChange)
+        if (this.tabControl1.SelectedTab != tabSettings && !this.allowTabChange)
         {
-			tabControl1.SelectedTab = ppGUI;
+			tabControl1.SelectedTab = tabSettings;
             return;
         }
         this.LoadPortSettings();
         this.LoadDisplaySettings();
     }
 
-	private void tLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+	private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
 		linkLabel1.LinkVisited = true;
 		
@@ -446,11 +446,11 @@ public sealed class MainForm2 : Form
         this.gbMode = new System.Windows.Forms.GroupBox();
         this.nmcLPs = new System.Windows.Forms.NumericUpDown();
         this.lblMode = new System.Windows.Forms.Label();
-        this.lblTickDuration = new System.Windows.Forms.Label();
+        this.lblSeconds = new System.Windows.Forms.Label();
         this.grpBarIncrement = new System.Windows.Forms.GroupBox();
         this.trkHeight = new System.Windows.Forms.TrackBar();
-        this.lblSNo = new System.Windows.Forms.Label();
-        this.lblChosenValue = new System.Windows.Forms.Label();
+        this.lblSize = new System.Windows.Forms.Label();
+        this.lblVolume = new System.Windows.Forms.Label();
         this.lblHeight = new System.Windows.Forms.Label();
         this.trkNoOfCols = new System.Windows.Forms.TrackBar();
         this.lblNoOfCols = new System.Windows.Forms.Label();
@@ -459,7 +459,7 @@ public sealed class MainForm2 : Form
         this.modernSkin = new System.Windows.Forms.RadioButton();
         this.classicBlack = new System.Windows.Forms.RadioButton();
         this.modernBlack = new System.Windows.Forms.RadioButton();
-        this.ppGUI = new System.Windows.Forms.TabPage();
+        this.tabSettings = new System.Windows.Forms.TabPage();
         this.gbSerialPortSettings = new System.Windows.Forms.GroupBox();
         this.lblCommPorts = new System.Windows.Forms.Label();
         this.cmbPortNames = new System.Windows.Forms.ComboBox();
@@ -467,21 +467,21 @@ public sealed class MainForm2 : Form
         this.lblDataBits = new System.Windows.Forms.Label();
         this.cmbBaudRates = new System.Windows.Forms.ComboBox();
         this.cmbDataBits = new System.Windows.Forms.ComboBox();
-        this.lblSerialPortSettings2 = new System.Windows.Forms.Label();
+        this.lblStopBits = new System.Windows.Forms.Label();
         this.cmbStopBits = new System.Windows.Forms.ComboBox();
-        this.lblSerialPortSettings3 = new System.Windows.Forms.Label();
+        this.lblParity = new System.Windows.Forms.Label();
         this.cmbParity = new System.Windows.Forms.ComboBox();
         this.nmcTickDuration = new System.Windows.Forms.NumericUpDown();
-        this.lblSerialPortSettings1 = new System.Windows.Forms.Label();
+        this.lblTickDuration = new System.Windows.Forms.Label();
         this.txtStatus = new System.Windows.Forms.TextBox();
         this.tabAbout = new System.Windows.Forms.TabPage();
-        this.label13 = new System.Windows.Forms.Label();
-        this.lblCurMaxSNoBar = new System.Windows.Forms.Label();
-        this.lblCurMaxSNo = new System.Windows.Forms.Label();
+        this.lblBuild = new System.Windows.Forms.Label();
+        this.lblBuildDate = new System.Windows.Forms.Label();
+        this.lblCopyright = new System.Windows.Forms.Label();
         this.lblProductName = new System.Windows.Forms.Label();
-        this.lblTitle = new System.Windows.Forms.Label();
-        this.lblEdition = new System.Windows.Forms.Label();
-        this.lblForSaleFor = new System.Windows.Forms.Label();
+        this.lblAuthor = new System.Windows.Forms.Label();
+        this.lblVersion = new System.Windows.Forms.Label();
+        this.lblVersionNumber = new System.Windows.Forms.Label();
         this.linkLabel1 = new System.Windows.Forms.LinkLabel();
         this.tabControl1 = new System.Windows.Forms.TabControl();
         this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -493,7 +493,7 @@ public sealed class MainForm2 : Form
         ((System.ComponentModel.ISupportInitialize)(this.trkHeight)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.trkNoOfCols)).BeginInit();
         this.gbSkins.SuspendLayout();
-        this.ppGUI.SuspendLayout();
+        this.tabSettings.SuspendLayout();
         this.gbSerialPortSettings.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.nmcTickDuration)).BeginInit();
         this.tabAbout.SuspendLayout();
@@ -556,7 +556,7 @@ public sealed class MainForm2 : Form
         // 
         // gbMode
         // 
-        this.gbMode.Controls.Add(this.lblTickDuration);
+        this.gbMode.Controls.Add(this.lblSeconds);
         this.gbMode.Controls.Add(this.lblMode);
         this.gbMode.Controls.Add(this.nmcLPs);
         this.gbMode.Location = new System.Drawing.Point(6, 6);
@@ -599,22 +599,22 @@ public sealed class MainForm2 : Form
         this.lblMode.TabIndex = 0;
         this.lblMode.Text = "Non-cumulative";
         // 
-        // lblTickDuration
+        // lblSeconds
         // 
-        this.lblTickDuration.AutoSize = true;
-        this.lblTickDuration.Location = new System.Drawing.Point(132, 27);
-        this.lblTickDuration.Name = "lblTickDuration";
-        this.lblTickDuration.Size = new System.Drawing.Size(29, 13);
-        this.lblTickDuration.TabIndex = 2;
-        this.lblTickDuration.Text = "5 sec";
+        this.lblSeconds.AutoSize = true;
+        this.lblSeconds.Location = new System.Drawing.Point(132, 27);
+        this.lblSeconds.Name = "lblSeconds";
+        this.lblSeconds.Size = new System.Drawing.Size(29, 13);
+        this.lblSeconds.TabIndex = 2;
+        this.lblSeconds.Text = "5 sec";
         // 
         // grpBarIncrement
         // 
         this.grpBarIncrement.Controls.Add(this.lblNoOfCols);
         this.grpBarIncrement.Controls.Add(this.trkNoOfCols);
         this.grpBarIncrement.Controls.Add(this.lblHeight);
-        this.grpBarIncrement.Controls.Add(this.lblChosenValue);
-        this.grpBarIncrement.Controls.Add(this.lblSNo);
+        this.grpBarIncrement.Controls.Add(this.lblVolume);
+        this.grpBarIncrement.Controls.Add(this.lblSize);
         this.grpBarIncrement.Controls.Add(this.trkHeight);
         this.grpBarIncrement.Location = new System.Drawing.Point(6, 74);
         this.grpBarIncrement.Name = "grpBarIncrement";
@@ -635,23 +635,23 @@ public sealed class MainForm2 : Form
         this.trkHeight.TickFrequency = 5;
         this.trkHeight.Scroll += new System.EventHandler(this.trkHeight_Scroll);
         // 
-        // lblSNo
+        // lblSize
         // 
-        this.lblSNo.AutoSize = true;
-        this.lblSNo.Location = new System.Drawing.Point(66, 23);
-        this.lblSNo.Name = "lblSNo";
-        this.lblSNo.Size = new System.Drawing.Size(27, 13);
-        this.lblSNo.TabIndex = 14;
-        this.lblSNo.Text = "Size";
+        this.lblSize.AutoSize = true;
+        this.lblSize.Location = new System.Drawing.Point(66, 23);
+        this.lblSize.Name = "lblSize";
+        this.lblSize.Size = new System.Drawing.Size(27, 13);
+        this.lblSize.TabIndex = 14;
+        this.lblSize.Text = "Size";
         // 
-        // lblChosenValue
+        // lblVolume
         // 
-        this.lblChosenValue.AutoSize = true;
-        this.lblChosenValue.Location = new System.Drawing.Point(63, 75);
-        this.lblChosenValue.Name = "lblChosenValue";
-        this.lblChosenValue.Size = new System.Drawing.Size(40, 13);
-        this.lblChosenValue.TabIndex = 15;
-        this.lblChosenValue.Text = "Volume";
+        this.lblVolume.AutoSize = true;
+        this.lblVolume.Location = new System.Drawing.Point(63, 75);
+        this.lblVolume.Name = "lblVolume";
+        this.lblVolume.Size = new System.Drawing.Size(40, 13);
+        this.lblVolume.TabIndex = 15;
+        this.lblVolume.Text = "Volume";
         // 
         // lblHeight
         // 
@@ -747,26 +747,26 @@ public sealed class MainForm2 : Form
         this.modernBlack.Visible = false;
         this.modernBlack.CheckedChanged += new System.EventHandler(this.modernBlack_CheckedChanged);
         // 
-        // ppGUI
+        // tabSettings
         // 
-        this.ppGUI.Controls.Add(this.txtStatus);
-        this.ppGUI.Controls.Add(this.gbSerialPortSettings);
-        this.ppGUI.Location = new System.Drawing.Point(4, 22);
-        this.ppGUI.Name = "ppGUI";
-        this.ppGUI.Padding = new System.Windows.Forms.Padding(3);
-        this.ppGUI.Size = new System.Drawing.Size(288, 198);
-        this.ppGUI.TabIndex = 1;
-        this.ppGUI.Text = "Settings";
-        this.ppGUI.UseVisualStyleBackColor = true;
+        this.tabSettings.Controls.Add(this.txtStatus);
+        this.tabSettings.Controls.Add(this.gbSerialPortSettings);
+        this.tabSettings.Location = new System.Drawing.Point(4, 22);
+        this.tabSettings.Name = "tabSettings";
+        this.tabSettings.Padding = new System.Windows.Forms.Padding(3);
+        this.tabSettings.Size = new System.Drawing.Size(288, 198);
+        this.tabSettings.TabIndex = 1;
+        this.tabSettings.Text = "Settings";
+        this.tabSettings.UseVisualStyleBackColor = true;
         // 
         // gbSerialPortSettings
         // 
-        this.gbSerialPortSettings.Controls.Add(this.lblSerialPortSettings1);
+        this.gbSerialPortSettings.Controls.Add(this.lblTickDuration);
         this.gbSerialPortSettings.Controls.Add(this.nmcTickDuration);
         this.gbSerialPortSettings.Controls.Add(this.cmbParity);
-        this.gbSerialPortSettings.Controls.Add(this.lblSerialPortSettings3);
+        this.gbSerialPortSettings.Controls.Add(this.lblParity);
         this.gbSerialPortSettings.Controls.Add(this.cmbStopBits);
-        this.gbSerialPortSettings.Controls.Add(this.lblSerialPortSettings2);
+        this.gbSerialPortSettings.Controls.Add(this.lblStopBits);
         this.gbSerialPortSettings.Controls.Add(this.cmbDataBits);
         this.gbSerialPortSettings.Controls.Add(this.cmbBaudRates);
         this.gbSerialPortSettings.Controls.Add(this.lblDataBits);
@@ -847,14 +847,14 @@ public sealed class MainForm2 : Form
         this.cmbDataBits.TabIndex = 5;
         this.cmbDataBits.SelectedIndexChanged += new System.EventHandler(this.cmbDataBits_SelectedIndexChanged);
         // 
-        // lblSerialPortSettings2
+        // lblStopBits
         // 
-        this.lblSerialPortSettings2.AutoSize = true;
-        this.lblSerialPortSettings2.Location = new System.Drawing.Point(18, 56);
-        this.lblSerialPortSettings2.Name = "lblSerialPortSettings2";
-        this.lblSerialPortSettings2.Size = new System.Drawing.Size(49, 13);
-        this.lblSerialPortSettings2.TabIndex = 6;
-        this.lblSerialPortSettings2.Text = "Stop bits";
+        this.lblStopBits.AutoSize = true;
+        this.lblStopBits.Location = new System.Drawing.Point(18, 56);
+        this.lblStopBits.Name = "lblStopBits";
+        this.lblStopBits.Size = new System.Drawing.Size(49, 13);
+        this.lblStopBits.TabIndex = 6;
+        this.lblStopBits.Text = "Stop bits";
         // 
         // cmbStopBits
         // 
@@ -869,14 +869,14 @@ public sealed class MainForm2 : Form
         this.cmbStopBits.TabIndex = 7;
         this.cmbStopBits.SelectedIndexChanged += new System.EventHandler(this.cmbStopBits_SelectedIndexChanged);
         // 
-        // lblSerialPortSettings3
+        // lblParity
         // 
-        this.lblSerialPortSettings3.AutoSize = true;
-        this.lblSerialPortSettings3.Location = new System.Drawing.Point(110, 56);
-        this.lblSerialPortSettings3.Name = "lblSerialPortSettings3";
-        this.lblSerialPortSettings3.Size = new System.Drawing.Size(48, 13);
-        this.lblSerialPortSettings3.TabIndex = 8;
-        this.lblSerialPortSettings3.Text = "Parity";
+        this.lblParity.AutoSize = true;
+        this.lblParity.Location = new System.Drawing.Point(110, 56);
+        this.lblParity.Name = "lblParity";
+        this.lblParity.Size = new System.Drawing.Size(48, 13);
+        this.lblParity.TabIndex = 8;
+        this.lblParity.Text = "Parity";
         // 
         // cmbParity
         // 
@@ -915,14 +915,14 @@ public sealed class MainForm2 : Form
         0,
         0});
         // 
-        // lblSerialPortSettings1
+        // lblTickDuration
         // 
-        this.lblSerialPortSettings1.AutoSize = true;
-        this.lblSerialPortSettings1.Location = new System.Drawing.Point(189, 56);
-        this.lblSerialPortSettings1.Name = "lblSerialPortSettings1";
-        this.lblSerialPortSettings1.Size = new System.Drawing.Size(74, 13);
-        this.lblSerialPortSettings1.TabIndex = 16;
-        this.lblSerialPortSettings1.Text = "Tick duration";
+        this.lblTickDuration.AutoSize = true;
+        this.lblTickDuration.Location = new System.Drawing.Point(189, 56);
+        this.lblTickDuration.Name = "lblTickDuration";
+        this.lblTickDuration.Size = new System.Drawing.Size(74, 13);
+        this.lblTickDuration.TabIndex = 16;
+        this.lblTickDuration.Text = "Tick duration";
         // 
         // txtStatus
         // 
@@ -934,14 +934,14 @@ public sealed class MainForm2 : Form
         // tabAbout
         // 
         this.tabAbout.Controls.Add(this.linkLabel1);
-        this.tabAbout.Controls.Add(this.lblForSaleFor);
-        this.tabAbout.Controls.Add(this.lblEdition);
-        this.tabAbout.Controls.Add(this.lblTitle);
+        this.tabAbout.Controls.Add(this.lblVersionNumber);
+        this.tabAbout.Controls.Add(this.lblVersion);
+        this.tabAbout.Controls.Add(this.lblAuthor);
         this.tabAbout.Controls.Add(this.lblProductName);
-        this.tabAbout.Controls.Add(this.lblCurMaxSNo);
-        this.tabAbout.Controls.Add(this.lblCurMaxSNoBar);
+        this.tabAbout.Controls.Add(this.lblCopyright);
+        this.tabAbout.Controls.Add(this.lblBuildDate);
         this.tabAbout.Controls.Add(this.pictureBox1);
-        this.tabAbout.Controls.Add(this.label13);
+        this.tabAbout.Controls.Add(this.lblBuild);
         this.tabAbout.Location = new System.Drawing.Point(4, 22);
         this.tabAbout.Name = "tabAbout";
         this.tabAbout.Padding = new System.Windows.Forms.Padding(3);
@@ -950,32 +950,32 @@ public sealed class MainForm2 : Form
         this.tabAbout.Text = "About";
         this.tabAbout.UseVisualStyleBackColor = true;
         // 
-        // label13
+        // lblBuild
         // 
-        this.label13.AutoSize = true;
-        this.label13.Location = new System.Drawing.Point(6, 143);
-        this.label13.Name = "label13";
-        this.label13.Size = new System.Drawing.Size(35, 13);
-        this.label13.TabIndex = 4;
-        this.label13.Text = "Build:";
+        this.lblBuild.AutoSize = true;
+        this.lblBuild.Location = new System.Drawing.Point(6, 143);
+        this.lblBuild.Name = "lblBuild";
+        this.lblBuild.Size = new System.Drawing.Size(35, 13);
+        this.lblBuild.TabIndex = 4;
+        this.lblBuild.Text = "Build:";
         // 
-        // lblCurMaxSNoBar
+        // lblBuildDate
         // 
-        this.lblCurMaxSNoBar.AutoSize = true;
-        this.lblCurMaxSNoBar.Location = new System.Drawing.Point(59, 143);
-        this.lblCurMaxSNoBar.Name = "lblCurMaxSNoBar";
-        this.lblCurMaxSNoBar.Size = new System.Drawing.Size(82, 13);
-        this.lblCurMaxSNoBar.TabIndex = 5;
-        this.lblCurMaxSNoBar.Text = "Oct 4, 2014 00:31";
+        this.lblBuildDate.AutoSize = true;
+        this.lblBuildDate.Location = new System.Drawing.Point(59, 143);
+        this.lblBuildDate.Name = "lblBuildDate";
+        this.lblBuildDate.Size = new System.Drawing.Size(82, 13);
+        this.lblBuildDate.TabIndex = 5;
+        this.lblBuildDate.Text = "Oct 4, 2014 00:31";
         // 
-        // lblCurMaxSNo
+        // lblCopyright
         // 
-        this.lblCurMaxSNo.AutoSize = true;
-        this.lblCurMaxSNo.Location = new System.Drawing.Point(6, 156);
-        this.lblCurMaxSNo.Name = "lblCurMaxSNo";
-        this.lblCurMaxSNo.Size = new System.Drawing.Size(52, 13);
-        this.lblCurMaxSNo.TabIndex = 5;
-        this.lblCurMaxSNo.Text = "Copyright:";
+        this.lblCopyright.AutoSize = true;
+        this.lblCopyright.Location = new System.Drawing.Point(6, 156);
+        this.lblCopyright.Name = "lblCopyright";
+        this.lblCopyright.Size = new System.Drawing.Size(52, 13);
+        this.lblCopyright.TabIndex = 5;
+        this.lblCopyright.Text = "Copyright:";
         // 
         // lblProductName
         // 
@@ -987,36 +987,36 @@ public sealed class MainForm2 : Form
         this.lblProductName.TabIndex = 7;
         this.lblProductName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // lblTitle
+        // lblAuthor
         // 
-        this.lblTitle.AutoSize = true;
-        this.lblTitle.Location = new System.Drawing.Point(59, 156);
-        this.lblTitle.Name = "lblTitle";
-        this.lblTitle.Size = new System.Drawing.Size(95, 13);
-        this.lblTitle.TabIndex = 6;
-        this.lblTitle.Text = "John Sample SmartMeter";
+        this.lblAuthor.AutoSize = true;
+        this.lblAuthor.Location = new System.Drawing.Point(59, 156);
+        this.lblAuthor.Name = "lblAuthor";
+        this.lblAuthor.Size = new System.Drawing.Size(95, 13);
+        this.lblAuthor.TabIndex = 6;
+        this.lblAuthor.Text = "John Sample SmartMeter";
         // 
-        // lblEdition
+        // lblVersion
         // 
-        this.lblEdition.AutoSize = true;
-        this.lblEdition.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.lblEdition.ForeColor = System.Drawing.Color.Blue;
-        this.lblEdition.Location = new System.Drawing.Point(6, 122);
-        this.lblEdition.Name = "lblEdition";
-        this.lblEdition.Size = new System.Drawing.Size(47, 14);
-        this.lblEdition.TabIndex = 2;
-        this.lblEdition.Text = "Version:";
+        this.lblVersion.AutoSize = true;
+        this.lblVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblVersion.ForeColor = System.Drawing.Color.Blue;
+        this.lblVersion.Location = new System.Drawing.Point(6, 122);
+        this.lblVersion.Name = "lblVersion";
+        this.lblVersion.Size = new System.Drawing.Size(47, 14);
+        this.lblVersion.TabIndex = 2;
+        this.lblVersion.Text = "Version:";
         // 
-        // lblForSaleFor
+        // lblVersionNumber
         // 
-        this.lblForSaleFor.AutoSize = true;
-        this.lblForSaleFor.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.lblForSaleFor.ForeColor = System.Drawing.Color.Blue;
-        this.lblForSaleFor.Location = new System.Drawing.Point(59, 122);
-        this.lblForSaleFor.Name = "lblForSaleFor";
-        this.lblForSaleFor.Size = new System.Drawing.Size(28, 14);
-        this.lblForSaleFor.TabIndex = 3;
-        this.lblForSaleFor.Text = "2.0.0";
+        this.lblVersionNumber.AutoSize = true;
+        this.lblVersionNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblVersionNumber.ForeColor = System.Drawing.Color.Blue;
+        this.lblVersionNumber.Location = new System.Drawing.Point(59, 122);
+        this.lblVersionNumber.Name = "lblVersionNumber";
+        this.lblVersionNumber.Size = new System.Drawing.Size(28, 14);
+        this.lblVersionNumber.TabIndex = 3;
+        this.lblVersionNumber.Text = "2.0.0";
         // 
         // linkLabel1
         // 
@@ -1028,12 +1028,12 @@ public sealed class MainForm2 : Form
         this.linkLabel1.TabIndex = 8;
         this.linkLabel1.TabStop = true;
         this.linkLabel1.Text = "Visit app website for more";
-        this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.tLinkClicked);
+        this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
         // 
         // tabControl1
         // 
         this.tabControl1.Controls.Add(this.tabAbout);
-        this.tabControl1.Controls.Add(this.ppGUI);
+        this.tabControl1.Controls.Add(this.tabSettings);
         this.tabControl1.Controls.Add(this.tabMsr);
         this.tabControl1.Controls.Add(this.tabDebug);
         this.tabControl1.Location = new System.Drawing.Point(12, 12);
@@ -1079,8 +1079,8 @@ public sealed class MainForm2 : Form
         ((System.ComponentModel.ISupportInitialize)(this.trkNoOfCols)).EndInit();
         this.gbSkins.ResumeLayout(false);
         this.gbSkins.PerformLayout();
-        this.ppGUI.ResumeLayout(false);
-        this.ppGUI.PerformLayout();
+        this.tabSettings.ResumeLayout(false);
+        this.tabSettings.PerformLayout();
         this.gbSerialPortSettings.ResumeLayout(false);
         this.gbSerialPortSettings.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)(this.nmcTickDuration)).EndInit();

@@ -168,7 +168,7 @@ public class SettingsDialogTests
 			Meter.WithSettings(form, dialog =>
 			{
 				Assert.Equal("SignalMeter", Control<Label>(dialog, "lblProductName").Text);
-				Assert.Equal("2.0.0", Control<Label>(dialog, "lblForSaleFor").Text);
+				Assert.Equal("2.0.0", Control<Label>(dialog, "lblVersionNumber").Text);
 				Meter.Click(dialog, "btnCancel_Click");
 			});
 		}

@@ -27,9 +27,8 @@ public sealed partial class RegistryStore
 
 	private static RegistryStatus GetSubKeyStatus(RegistryKey root, string subkey, string child)
 	{
-		RegistryKey key = root;
 		// The path joins subkey and child with a separator; only Ok or NotFound can come back.
-		key = key.OpenSubKey(subkey + StringResolver.Resolve(-196673206) + child);
+		RegistryKey key = root.OpenSubKey(subkey + StringResolver.Resolve(-196673206) + child);
 		if (key == null)
 		{
 			return RegistryStatus.NotFound;
@@ -84,8 +83,7 @@ public sealed partial class RegistryStore
 
 	private static string ReadValue(RegistryKey root, string subkey, string valueName)
 	{
-		string result = subkey;
-		RegistryKey key = root.OpenSubKey(result);
+		RegistryKey key = root.OpenSubKey(subkey);
 		if (key == null)
 		{
 			// A missing key and a missing value both read as an empty string, so callers cannot
@@ -93,7 +91,7 @@ public sealed partial class RegistryStore
 			return string.Empty;
 		}
 		// A stored value that is not a string, such as a DWORD, makes this cast throw.
-		result = (string)key.GetValue(valueName);
+		string result = (string)key.GetValue(valueName);
 		if (result == null)
 		{
 			result = string.Empty;
@@ -104,13 +102,13 @@ public sealed partial class RegistryStore
 
 	private static string ReadNestedValue(RegistryKey root, string subkey, string child, string valueName)
 	{
-		string result = subkey + StringResolver.Resolve(-196673206) + child;
-		RegistryKey key = root.OpenSubKey(result);
+		string path = subkey + StringResolver.Resolve(-196673206) + child;
+		RegistryKey key = root.OpenSubKey(path);
 		if (key == null)
 		{
 			return string.Empty;
 		}
-		result = (string)key.GetValue(valueName);
+		string result = (string)key.GetValue(valueName);
 		if (result == null)
 		{
 			result = string.Empty;
